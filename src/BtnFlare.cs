@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class BtnFlare : MonoBehaviour {
+	public UILabel ammoText;
+	
+	private LevelInfo levelData;
+	
+	void OnEnable(){
+		Messenger.AddListener("GameIntroDone", OnGameIntroDone);
+		Messenger.AddListener<GameObject>("PlayerDie",OnPlayerDie);
+	}
+	
+	// Use this for initialization
+	void Start () {
+		levelData = transform.root.GetComponent<GUIInterface>().levelData;
+		collider.enabled = false;
+		// Index 2 holds flares. The collider stays off until GameIntroDone ends the intro.
+		ammoText.text="x"+levelData.armoryData.consumablesAmount[2];
+	}
+	
+	void OnGameIntroDone(){
+		collider.enabled=true;
+	}
+	
+	void OnPlayerDie(GameObject playerObj){
+		collider.enabled=false;
+	}
+	
+	private void OnClick(){
+		if(levelData.playerObject){
+			levelData.playerData.StartFlare();
+		}
+		// Read after StartFlare so any change it makes shows. At zero or below, the button and its
+		// label hide.
+		ammoText.text="x"+levelData.armoryData.consumablesAmount[2];
+		
+		if(levelData.armoryData.consumablesAmount[2]<=0){
+			ammoText.gameObject.active=false;
+			gameObject.active=false;
+		}
+		
+		// useFlare is counted even without a player object. BtnMainMenu reports it.
+		levelData.scoreData.useFlare++;
+	}
+	
+	private void OnPress(bool isDown){
+		if(isDown){
+			gameObject.GetComponent<UISprite>().spriteName="button_flare_down";
+		}
+		else{
+			gameObject.GetComponent<UISprite>().spriteName="button_flare_up";
+		}
+		transform.localScale=new Vector3(60,60,1);
+		transform.localPosition=new Vector3(40,-80,0);
+	}
+}
