@@ -7,6 +7,16 @@ using UnityEngine;
 [System.Serializable]
 public abstract class Mission
 {
+	/// <summary>
+	/// The medal a mission gives, as stored in medalReward; the sprites are medal1 to medal3.
+	/// </summary>
+	public enum Medal
+	{
+		Bronze = 1,
+		Silver = 2,
+		Gold = 3
+	}
+	
 	public string name;
 	public string key;
 	
