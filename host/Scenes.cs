@@ -19,6 +19,8 @@ public static partial class Scenes
 		{
 			case First: BuildLanguageSelect(); break;
 			case "InfiniteSkyMainMenu": BuildMainMenu(); break;
+			case "Loading": BuildLoading(); break;
+			case "Game": BuildGame(); break;
 			default: Essentials(); break;
 		}
 	}
@@ -128,6 +130,14 @@ public static partial class Scenes
 		Add<LanguageSelection>(list);
 		Button<BtnChooseLanguage>("BtnChooseLanguage");
 		Label("LabelChooseLanguage", null, "ChooseLanguage");
+	}
+
+	static void BuildLoading()
+	{
+		Essentials();
+		GameObject loading = Obj("LoadingController");
+		Add<LoadingController>(loading, l => { l.loadingText = Label("LoadingText", loading, "LoadingText1"); l.telegramText = Label("TelegramText", loading, "LoadingDesc1"); });
+		Add<RotateLoading>(Obj("RotateLoading"));
 	}
 
 	static void BuildMainMenu()

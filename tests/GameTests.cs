@@ -1,0 +1,66 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameTests
+{
+	/// <summary>A run started through the loading screen's tap, with the tutorial skipped.</summary>
+	internal static Play StartRun(int control = 0)
+	{
+		Play play = new Play().Do("click BtnChooseLanguage");
+		play.Get<SavedOptions>("Saved Game").skipTutorial = true;
+		play.Get<CurrentScore>("Score").selectedControl = control;
+		Application.LoadLevel("Loading");
+		Runner.Frames(0.5f);
+		play.Do("fire on", "fire off");
+		return play;
+	}
+
+	/// <summary>Steers toward the nearest enemy with the stick while firing, as a player would.</summary>
+	internal static void Hunt(Play play, float seconds)
+	{
+		Transform player = play.Get<LevelInfo>("GameController").playerObject.transform;
+		play.Do("fire on");
+		for (float t = 0; t < seconds; t += 0.25f)
+		{
+			GameObject target = GameObject.FindGameObjectsWithTag("Enemy").OrderBy(e => Vector3.Distance(e.transform.position, player.position)).FirstOrDefault();
+			float dx = target ? target.transform.position.x - player.position.x : 0, dy = target ? target.transform.position.y - player.position.y : 0;
+			Runner.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1}", Mathf.Clamp(dx, -1, 1), Mathf.Clamp(dy, -1, 1)));
+			Runner.Frames(0.15f);
+		}
+	}
+
+	[Fact]
+	public void RunFromIntroThroughWavesToGameOver()
+	{
+		Play play = StartRun();
+		LevelInfo level = play.Get<LevelInfo>("GameController");
+		CurrentScore score = play.Get<CurrentScore>("Score");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("PlayerUS(Clone)", level.playerObject.name);
+
+		play.Do("wait 4");
+		Assert.IsType<Player.Idle>(level.playerData.CurrentState);
+		Assert.Equal(1, score.wave);
+		play.Do("stick 1 0", "wait 3");
+		float x = level.playerObject.transform.position.x;
+		Assert.True(x != 0 && System.Math.Abs(x) <= level.playerData.movementLimit, "x " + x);
+
+		Hunt(play, 30);
+		Assert.True(score.kills > 0, string.Join("\n", play.Errors));
+		Assert.Equal(score.kills, int.Parse(play.Find("KillsText").GetComponent<UILabel>().text.Replace(" ", "")));
+
+		for (int i = 0; i < 60 && !(level.CurrentState is LevelInfo.SpawnBoss); i++) Hunt(play, 1);
+		Assert.IsType<LevelInfo.SpawnBoss>(level.CurrentState);
+		GameObject boss = Engine.SceneObjects().First(go => go.name.StartsWith("Boss"));
+		boss.GetComponent<Enemy>().UpdateHealth(-10000);
+		for (int i = 0; i < 30 && score.wave < 2; i++) play.Do("wait 1");
+		Assert.Equal(2, score.wave);
+		Assert.Equal("2", play.Find("WaveText").GetComponent<UILabel>().text);
+
+		level.playerData.UpdateHealth(-1000);
+		play.Do("wait 5");
+		Assert.NotNull(play.Find("GameOver"));
+		Assert.Empty(play.Errors);
+	}
+}
