@@ -101,10 +101,11 @@ public class GalleryController : MonoBehaviour {
 		ArmoryStatus daArmory = galleryData.GetComponent<ArmoryStatus>();
 		SaveGameController savedGame = galleryData.GetComponent<SaveGameController>();
 		
-		// Gold is taken off before the unlock, and both are saved together through SaveGallery.
+		// Gold is taken off before the unlock, and both are saved.
 		daArmory.playerGold -= galleryData.photoPrices[index];
 		UnlockPhoto(index);
 		savedGame.SaveGallery();
+		savedGame.SaveArmoryStatus();
 		
 		ClosePhotoDialog();
 	}

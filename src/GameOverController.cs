@@ -411,7 +411,7 @@ public class GameOverController : MonoBehaviour, ITFSMClient
 			// met. This needs requiredMedals to be ascending and at least as long as rankKey.
 			for(int i=0; i<client.recordsData.rankKey.Length; ++i)
 			{
-				if(client.recordsData.totalMedals + client.scoreData.medals >= client.recordsData.requiredMedals[i])
+				if(client.recordsData.totalMedals >= client.recordsData.requiredMedals[i])
 				{
 					rank = i + 1;
 				}
@@ -424,6 +424,7 @@ public class GameOverController : MonoBehaviour, ITFSMClient
 			{
 				this.newRank = true;
 				client.recordsData.playerRank = rank;
+				client.saveController.SavePlayerRecords();
 				
 				client.lblRankTitle.GetComponent<UILanguage>().RefreshWidget();
 				// rank exceeds playerRank, so while playerRank is non-negative, rank-1 is a valid
@@ -461,7 +462,7 @@ public class GameOverController : MonoBehaviour, ITFSMClient
 					// This is the next rank's threshold. Rank 11 is treated as the top, so this
 					// index stays in range only while requiredMedals has at least 11 entries.
 					int neededMedals = client.recordsData.requiredMedals[rank];
-					int remainingMedals = neededMedals - client.recordsData.totalMedals - client.scoreData.medals;
+					int remainingMedals = neededMedals - client.recordsData.totalMedals;
 					client.lblRankProgession.text = remainingMedals.ToString() + Localization.instance.Get("EndMoreMedals");
 				}
 				

@@ -9,6 +9,8 @@ public class SkyHoarder : Mission
 	public int[] maxGold;
 	
 	protected int goldCount;
+	// The run's gold total when the mission was enabled.
+	protected int goldAtEnable;
 	protected bool magnetEquipped;
 	
 	public SkyHoarder () : base()
@@ -31,6 +33,7 @@ public class SkyHoarder : Mission
 		base.Enable ();
 		
 		goldCount = 0;
+		goldAtEnable = levelData.scoreData.gold;
 		// Read once on Enable; equipment changes during the level do not count.
 		magnetEquipped = levelData.armoryData.itemEquipped [2];
 		
@@ -58,10 +61,13 @@ public class SkyHoarder : Mission
 		}
 	}
 	
+	/// <summary>
+	/// ReceiveGold carries the run's new gold total, so the count is the gold gained since Enable.
+	/// </summary>
 	protected virtual void OnReceiveGold (int gold)
 	{
 		if (magnetEquipped) {
-			goldCount += gold;
+			goldCount = gold - goldAtEnable;
 			// Uses >= because one pickup can skip past the limit, e.g. 480 + 50 with limit 500.
 			if (goldCount >= maxGold[levelAchieved]) {
 				Messenger.Broadcast<Mission> ("MissionAccomplished", this);

@@ -9,7 +9,7 @@ public class BootTests
 	{
 		Play play = new Play().Do("click BtnChooseLanguage", "click ClickOptions");
 		Assert.Equal("InfiniteSkyOptionMenu", play.Scene);
-		Assert.Single(Engine.SceneObjects().Where(go => go.name == "Essentials(Clone)"));
+		Assert.Single(Engine.SceneObjects(), go => go.name == "Essentials(Clone)");
 		Assert.Empty(play.Errors);
 	}
 
