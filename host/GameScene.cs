@@ -38,6 +38,7 @@ public static partial class Scenes
 		Add<MeshRenderer>(go);
 		Add<UIFilledSprite>(go);
 		Add<UILabel>(go);
+		Add<UILanguage>(go);
 		return go;
 	}
 

@@ -20,6 +20,12 @@ public static partial class Scenes
 			case First: BuildLanguageSelect(); break;
 			case "InfiniteSkyMainMenu": BuildMainMenu(); break;
 			case "Loading": BuildLoading(); break;
+			case "InfiniteSkyOptionMenu": BuildOptions(); break;
+			case "InfiniteSkyCreditRoll": BuildCredits(); break;
+			case "InfiniteSkyPilotSelect": BuildPilotSelect(); break;
+			case "infiniteSkyLoadout": BuildLoadout(); break;
+			case "SelectMode": BuildSelectMode(); break;
+			case "InfiniteSkyHangarMenu": BuildHangar(); break;
 			case "Game": BuildGame(); break;
 			default: Essentials(); break;
 		}
@@ -124,7 +130,7 @@ public static partial class Scenes
 	static void BuildLanguageSelect()
 	{
 		Essentials();
-		Add<Localization>(Obj("Localization"), l => l.languages = languages);
+		Add<Localization>(Obj("Localization"), l => { l.languages = languages; l.startingLanguage = "English"; });
 		GameObject list = Obj("LanguageSelection");
 		Add<UIPopupList>(list);
 		Add<LanguageSelection>(list);
@@ -144,10 +150,9 @@ public static partial class Scenes
 	{
 		Essentials();
 		Add<MainMenuAds>(Obj("MainMenuAds"));
-		Button<ClickStart>("ClickStart");
-		Button<ClickHangar>("ClickHangar");
-		Button<ClickOptions>("ClickOptions");
-		Button<ClickCredits>("ClickCredits");
+		Label("LabelStart", Button<ClickStart>("ClickStart"), "MainMenuStart");
+		Label("LabelHangar", Button<ClickHangar>("ClickHangar"), "MainMenuHangar");
+		Label("LabelOptions", Button<ClickOptions>("ClickOptions"), "MainMenuOptions");
 		Button<ClickFentaza>("ClickFentaza");
 	}
 }

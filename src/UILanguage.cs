@@ -13,12 +13,13 @@ public class UILanguage : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Called after key changes, and by BroadcastMessage("RefreshWidget").
+	/// Called after key changes, and by BroadcastMessage("RefreshWidget"). A label with no key yet
+	/// keeps its text.
 	/// </summary>
 	public void RefreshWidget()
 	{
 		UILabel label = GetComponent<UILabel>();
-		if(label != null && Localization.instance != null)
+		if(label != null && !string.IsNullOrEmpty(key) && Localization.instance != null)
 		{
 			label.text = Localization.instance.Get(key);
 		}
