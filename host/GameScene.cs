@@ -86,6 +86,8 @@ public static partial class Scenes
 		prefabs.Clear();
 		foreach (string effect in new[] { "explosion", "smallExplosion", "splash", "muzzle", "debris", "debrisHead", "debrisWing", "smoke", "burningEffect", "halo" })
 			Effect(effect);
+		Add<MoveSplash>(prefabs["splash"]);
+		Add<Muzzle>(prefabs["muzzle"]);
 		Bullet<PlayerBullet>("bullet", "PlayerBullet", 60f);
 		Bullet<PlayerBullet>("bulletDouble", "PlayerBullet", 60f);
 		Made("laser", () => { GameObject go = Obj("laser", null, "PlayerBullet"); Add<PlayerLaser>(go, l => { l.laserLength = 60f; l.explosion = prefabs["explosion"]; }); return go; });
@@ -133,6 +135,21 @@ public static partial class Scenes
 			Fill(go.GetComponent<BossKamikaze>());
 			return go;
 		});
+		foreach (string island in new[] { "island1", "island2", "island3", "islandBig1", "islandBig2", "islandBig3", "islandLand" })
+			Made(island, () =>
+			{
+				GameObject go = Obj(island, null, "Terrain");
+				GameObject baseIsland = Obj("baseIsland", go);
+				Add<MeshRenderer>(baseIsland).size = island.StartsWith("islandBig") ? new Vector3(40, 40, 5) : new Vector3(20, 20, 5);
+				Add<MoveTerrain>(go).baseIsland = baseIsland;
+				if (island == "islandLand")
+				{
+					GameObject building = Body("building", "Enemy", new Vector3(4, 4, 4));
+					building.transform.AttachLocal(go.transform);
+					Fill(Add<HitBuilding>(building, h => { h.health = 20f; h.damage = 20f; h.explosion = prefabs["explosion"]; }));
+				}
+				return go;
+			});
 		bosses = new[]
 		{
 			Made("BossArado", () =>
@@ -227,6 +244,7 @@ public static partial class Scenes
 		GameObject controller = Obj("GameController", null, "GameController");
 		Add<EnemyStats>(controller, s => { s.regularEnemies = regularEnemies; s.bosses = bosses; });
 		Add<MissionsController>(controller);
+		Fill(Add<IslandSpawn>(controller));
 
 		GameObject gui = Obj("GUI", null, "GUI");
 		GUIInterface guiData = Add<GUIInterface>(gui);
@@ -248,7 +266,15 @@ public static partial class Scenes
 		GameObject pause = guiData.pauseMenu = Obj("PauseMenu", gui);
 		Button<BtnResume>("BtnResume", pause, b => Fill(b));
 		Button<BtnQuit>("BtnQuit", pause, b => Fill(b));
-		guiData.pauseCalibrateButton = Button<BtnCalibrate>("BtnCalibrate", pause, b => Fill(b));
+		GameObject calibrate = Obj("CalibrateScreen", gui, null, false);
+		Add<BoxCollider>(calibrate).physics = false;
+		Add<CalibrateScreen>(calibrate).pauseMenu = pause;
+		guiData.pauseCalibrateButton = Button<BtnCalibrate>("BtnCalibrate", pause, b => { b.calibrateScreen = calibrate; Fill(b); });
+		Button<BtnMusic>("BtnMusic", pause, b => Fill(b));
+		Button<BtnSoundFX>("BtnSoundFX", pause, b => Fill(b));
+		Button<BtnVibration>("BtnVibration", pause, b => Fill(b));
+		Button<BtnInvert>("BtnInvert", pause, b => Fill(b));
+		Fill(Add<PauseMissionsList>(Obj("PauseMissionsList", pause)));
 		foreach (GameObject tutorial in new[] { guiData.tutorialX = Obj("TutorialX", gui, null, false), guiData.tutorialY = Obj("TutorialY", gui, null, false),
 			guiData.tutorialJoypad = Obj("TutorialJoypad", gui, null, false), guiData.tutorialShoot = Obj("TutorialShoot", gui, null, false),
 			guiData.tutorialShootJoypad = Obj("TutorialShootJoypad", gui, null, false), guiData.tutorialComplete = Obj("TutorialComplete", gui, null, false) })
@@ -257,6 +283,18 @@ public static partial class Scenes
 			Add<TapToClose>(tutorial);
 		}
 		Fill(guiData);
+
+		GameObject rain = Obj("Rain");
+		Add<MeshRenderer>(rain);
+		Add<AnimatedTexture>(rain);
+		RainController rainController = Add<RainController>(rain);
+		foreach (string cloud in new[] { "cloudBack", "cloudFront", "cloud1", "cloud2", "cloud3" })
+		{
+			GameObject go = Obj(cloud);
+			Add<MeshRenderer>(go);
+			Add<CloudsMove>(go, c => c.speed = 1f);
+			typeof(RainController).GetField(cloud).SetValue(rainController, go);
+		}
 
 		// The sea below the play area, where wrecks end.
 		GameObject water = Obj("Water", null, "Water");
