@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+	public static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 	static GameObject[] players, regularEnemies, bosses;
 	static RewardSpawn rewards;
 
@@ -162,9 +162,13 @@ public static partial class Scenes
 			}),
 			Made("BossHorton", () =>
 			{
-				GameObject go = Body("BossHorton", "Enemy", new Vector3(10, 2, 6));
+				// Only the turrets are hit; the wing itself is not an Enemy.
+				GameObject go = Body("BossHorton", "Untagged", new Vector3(10, 2, 6));
+				GameObject crash = Obj("crash", go);
+				Add<MeshRenderer>(crash);
+				Add<BoxCollider>(crash).enabled = false;
 				go.transform.position = new Vector3(0, 0, 40);
-				BossHorton horton = Add<BossHorton>(go, h => { h.speed = 10f; h.sequenceDelay = 2f; h.turret = turret; h.explosion = prefabs["explosion"]; });
+				BossHorton horton = Add<BossHorton>(go, h => { h.speed = 10f; h.sequenceDelay = 2f; h.turret = turret; h.explosion = prefabs["explosion"]; h.crash = crash; });
 				horton.turretPositions = new Transform[4];
 				for (int i = 0; i < 4; i++) { horton.turretPositions[i] = Obj("turret" + (i + 1), go).transform; horton.turretPositions[i].localPosition = new Vector3(i * 2 - 3, 0, 0); }
 				Fill(horton);
@@ -255,9 +259,11 @@ public static partial class Scenes
 		Add<Joystick>(guiData.joystickLeft);
 		guiData.joystickRight = Obj("JoystickRight", gui);
 		Add<Joystick>(guiData.joystickRight);
-		guiData.btnBomb = Button<BtnBomb>("BtnBomb", gui, b => b.ammoText = Label("BombAmmo", gui));
-		guiData.btnFlare = Button<BtnFlare>("BtnFlare", gui, b => b.ammoText = Label("FlareAmmo", gui));
-		guiData.btnRepair = Button<BtnRepair>("BtnRepair", gui, b => b.ammoText = Label("RepairAmmo", gui));
+		// Only the equipped consumable's button is shown, by GUIInterface.
+		guiData.ammoText = Label("AmmoText", gui, null, false).gameObject;
+		guiData.btnBomb = Button<BtnBomb>("BtnBomb", gui, b => b.ammoText = guiData.ammoText.GetComponent<UILabel>(), false);
+		guiData.btnFlare = Button<BtnFlare>("BtnFlare", gui, b => b.ammoText = guiData.ammoText.GetComponent<UILabel>(), false);
+		guiData.btnRepair = Button<BtnRepair>("BtnRepair", gui, b => b.ammoText = guiData.ammoText.GetComponent<UILabel>(), false);
 		guiData.btnPause = Button<BtnPause>("BtnPause", gui);
 		guiData.goldText = Label("GoldText", gui).gameObject;
 		guiData.killsText = Label("KillsText", gui).gameObject;

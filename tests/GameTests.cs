@@ -5,11 +5,12 @@ using Xunit;
 public class GameTests
 {
 	/// <summary>A run started through the loading screen's tap, with the tutorial skipped.</summary>
-	internal static Play StartRun(int control = 0)
+	internal static Play StartRun(int control = 0, System.Action<ArmoryStatus, SavedOptions> setup = null)
 	{
 		Play play = new Play().Do("click BtnChooseLanguage");
 		play.Get<SavedOptions>("Saved Game").skipTutorial = true;
 		play.Get<CurrentScore>("Score").selectedControl = control;
+		if (setup != null) setup(play.Get<ArmoryStatus>("Saved Game"), play.Get<SavedOptions>("Saved Game"));
 		Application.LoadLevel("Loading");
 		Runner.Frames(0.5f);
 		play.Do("fire on", "fire off");
@@ -58,6 +59,8 @@ public class GameTests
 		Assert.Equal(2, score.wave);
 		Assert.Equal("2", play.Find("WaveText").GetComponent<UILabel>().text);
 
+		// A buff picked up while hunting may have made the player invincible for a while.
+		level.playerData.godMode = false;
 		level.playerData.UpdateHealth(-1000);
 		play.Do("wait 5");
 		Assert.NotNull(play.Find("GameOver"));
