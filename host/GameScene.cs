@@ -245,11 +245,7 @@ public static partial class Scenes
 
 	public static void BuildGame()
 	{
-		GameObject controller = Obj("GameController", null, "GameController");
-		Add<EnemyStats>(controller, s => { s.regularEnemies = regularEnemies; s.bosses = bosses; });
-		Add<MissionsController>(controller);
-		Fill(Add<IslandSpawn>(controller));
-
+		Engine.executionOrder[typeof(LevelInfo)] = -100;
 		GameObject gui = Obj("GUI", null, "GUI");
 		GUIInterface guiData = Add<GUIInterface>(gui);
 		guiData.warningController = Add<WarningSplash>(gui);
@@ -289,6 +285,13 @@ public static partial class Scenes
 			Add<TapToClose>(tutorial);
 		}
 		Fill(guiData);
+
+		// After the GUI, so the HUD hears MissionAccomplished before MissionsController counts the
+		// reward; LevelInfo still wakes first, by the execution order.
+		GameObject controller = Obj("GameController", null, "GameController");
+		Add<EnemyStats>(controller, s => { s.regularEnemies = regularEnemies; s.bosses = bosses; });
+		Add<MissionsController>(controller);
+		Fill(Add<IslandSpawn>(controller));
 
 		GameObject rain = Obj("Rain");
 		Add<MeshRenderer>(rain);

@@ -156,13 +156,16 @@ public class InGameTests
 	public void MissionMetInTheRunIsRewardedAndSaved()
 	{
 		Play play = GameTests.StartRun();
-		play.Get<SavedMissions>("Saved Game").currentMissions = new[] { 0, -1, -1 };
+		play.Get<SavedMissions>("Saved Game").currentMissions = new[] { 0, 11, 23 };
 		play.Do("wait 4");
 		Assert.Equal(0, play.Get<SavedMissions>("Saved Game").currentMissions[0]);
 		LevelInfo level = Level(play);
-		for (int i = 0; i < 10; i++) Messenger.Broadcast<GameObject>("EnemyDie", level.gameObject);
+		GameObject enemy = Drop("EnemyFighter1", new Vector3(0, 0, -10));
+		play.Do("wait 0.1");
+		for (int i = 0; i < 10; i++) Messenger.Broadcast<GameObject>("EnemyDie", enemy);
 		play.Do("wait 3");
 		Assert.Equal(1, level.scoreData.medals);
+		Assert.Equal("1", play.Find("MedalsText").GetComponent<UILabel>().text);
 		Assert.Equal(100, level.scoreData.gold);
 		Assert.Equal(1, level.missionsData.missionsProgress[0]);
 		level.playerData.UpdateHealth(-1000);

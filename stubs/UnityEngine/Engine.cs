@@ -6,6 +6,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -172,8 +173,16 @@ namespace UnityEngine
 			List<GameObject> mine = built;
 			built = previous;
 			if (building) { built.AddRange(mine); return; }
-			foreach (GameObject go in mine) if (go.inScene && go.isActive) Awaken(go);
+			List<MonoBehaviour> waking = new List<MonoBehaviour>();
+			foreach (GameObject go in mine)
+				if (go.inScene && go.isActive) foreach (Component c in go.components) if (c is MonoBehaviour m) waking.Add(m);
+			int order;
+			foreach (MonoBehaviour m in waking.OrderBy(m => executionOrder.TryGetValue(m.GetType(), out order) ? order : 0).ToList())
+				if (!m.awoken && !m.destroyed && m.gameObject.isActive && m.gameObject.inScene) Wake(m);
 		}
+
+		/// <summary>Host side: the project's Script Execution Order; lower wakes first, default 0.</summary>
+		internal static readonly Dictionary<Type, int> executionOrder = new Dictionary<Type, int>();
 
 		/// <summary>Host side: takes an object and its children out of the scene, as a prefab asset.</summary>
 		internal static GameObject MakePrefab(GameObject go)
