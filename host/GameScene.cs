@@ -293,7 +293,7 @@ public static partial class Scenes
 		Add<MissionsController>(controller);
 		Fill(Add<IslandSpawn>(controller));
 
-		GameObject rain = Obj("Rain");
+		GameObject rain = Obj("RainController");
 		Add<MeshRenderer>(rain);
 		Add<AnimatedTexture>(rain);
 		RainController rainController = Add<RainController>(rain);
@@ -315,7 +315,7 @@ public static partial class Scenes
 		Add<CameraShake>(camera, c => c.shakeEnabled = true);
 		camera.transform.position = new Vector3(0, 5, -15);
 
-		GameObject over = Obj("GameOver", null, null, false);
+		GameObject over = Obj("GameOverController", null, null, false);
 		GameOverController gameOver = Add<GameOverController>(over);
 		gameOver.buttonMainMenu = Button<BtnMainMenu>("BtnMainMenu", over, b => Fill(b), false);
 		gameOver.buttonFacebook = Button<BtnFacebook>("BtnFacebook", over, null, false);

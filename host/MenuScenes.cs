@@ -54,7 +54,7 @@ public static partial class Scenes
 	static void BuildPilotSelect()
 	{
 		Essentials();
-		GameObject root = Obj("PilotSelect");
+		GameObject root = Obj("PilotSelectController");
 		PilotSelectController select = Add<PilotSelectController>(root);
 		select.fullPilot = Children(Many("FullPilot", 5, root));
 		select.pilotPlane = Children(Many("PilotPlane", 5, root));
@@ -74,10 +74,10 @@ public static partial class Scenes
 	/// <summary>The armory window, in the loadout scene and on the hangar's armory tab.</summary>
 	static GameObject Armory(GameObject parent)
 	{
-		GameObject armory = Obj("Armory", parent);
+		GameObject armory = Obj("ArmoryController", parent);
 		ArmoryController controller = Add<ArmoryController>(armory);
 		controller.root = parent;
-		GameObject paper = controller.armoryPaper = Obj("ArmoryPaper", armory);
+		GameObject paper = controller.armoryPaper = Obj("DataArmory", armory);
 		Add<DataArmory>(paper).root = parent;
 		controller.armoryPaperName = Label("ArmoryPaperName", paper, "").gameObject;
 		controller.armoryPaperDesc = Label("ArmoryPaperDesc", paper, "").gameObject;
@@ -101,7 +101,7 @@ public static partial class Scenes
 	static void BuildLoadout()
 	{
 		Essentials();
-		GameObject root = Obj("Loadout");
+		GameObject root = Obj("LoadoutController");
 		Armory(root);
 		Add<LoadoutController>(root, l =>
 		{
@@ -113,7 +113,7 @@ public static partial class Scenes
 	static void BuildSelectMode()
 	{
 		Essentials();
-		GameObject root = Obj("SelectMode");
+		GameObject root = Obj("SelectModeMenu");
 		GameObject controls = Obj("Controls", root);
 		GameObject selector = Obj("BtnSelectController", root);
 		BtnSelectController select = Add<BtnSelectController>(selector);
@@ -140,7 +140,7 @@ public static partial class Scenes
 	static void BuildHangar()
 	{
 		Essentials();
-		GameObject root = Obj("Hangar");
+		GameObject root = Obj("HangarController");
 		HangarController hangar = Add<HangarController>(root);
 		PilotController pilots = Add<PilotController>(root, p => p.root = root);
 		GameObject buttons = hangar.hangarButtons = Obj("HangarButtons", root);
@@ -152,12 +152,12 @@ public static partial class Scenes
 
 		hangar.armoryFrame = Obj("ArmoryFrame", root);
 		Armory(hangar.armoryFrame);
-		hangar.recordsFrame = Obj("RecordsFrame", root);
+		hangar.recordsFrame = Obj("DataRecords", root);
 		Add<DataRecords>(hangar.recordsFrame);
 		hangar.recordsRankPics = Children(Many("RankPic", 11, hangar.recordsFrame));
 		hangar.recordsLabels = new[] { "Medals", "Gold", "Wave", "Kills", "MissionsDone" }.Select(n => Label("Records" + n, hangar.recordsFrame).gameObject).ToArray();
 		hangar.recordsRankName = Label("RecordsRankName", hangar.recordsFrame, "").gameObject;
-		hangar.archivesPaper = Obj("ArchivesPaper", root);
+		hangar.archivesPaper = Obj("DataArchives", root);
 		Add<DataArchives>(hangar.archivesPaper, d => d.root = root);
 		foreach (string part in new[] { "Pilot", "Plane", "Enemy" })
 		{
@@ -183,9 +183,9 @@ public static partial class Scenes
 
 	static GameObject Gallery(GameObject root)
 	{
-		GameObject panel = Obj("GalleryPanel", root);
+		GameObject panel = Obj("GalleryController", root);
 		GalleryController gallery = Add<GalleryController>(panel);
-		GameObject photo = gallery.photoControllerObj = Obj("Photo", panel);
+		GameObject photo = gallery.photoControllerObj = Obj("PhotoController", panel);
 		PhotoController photoController = Add<PhotoController>(photo, p =>
 		{
 			p.bigPhotoSprite = Placeholder("BigPhoto", photo).GetComponent<UIFilledSprite>();

@@ -63,7 +63,7 @@ public class GameTests
 		level.playerData.godMode = false;
 		level.playerData.UpdateHealth(-1000);
 		play.Do("wait 5");
-		Assert.NotNull(play.Find("GameOver"));
+		Assert.NotNull(play.Find("GameOverController"));
 		Assert.Empty(play.Errors);
 	}
 }

@@ -124,7 +124,7 @@ public class InGameTests
 		Assert.Equal(1f, Time.timeScale);
 		play.Do("click BtnPause", "click BtnQuit", "wait 4");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.NotNull(play.Find("GameOver"));
+		Assert.NotNull(play.Find("GameOverController"));
 	}
 
 	[Fact]
@@ -200,7 +200,7 @@ public class InGameTests
 		bool raining = false;
 		Messenger.AddListener<int>("Raining", d => raining = true);
 		for (int wave = 2; wave < 40 && !raining; wave++) Level(play).scoreData.IncrementWave();
-		Assert.True(raining && play.Find("Rain").renderer.enabled);
+		Assert.True(raining && play.Find("RainController").renderer.enabled);
 	}
 
 	[Fact]

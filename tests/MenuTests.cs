@@ -163,7 +163,7 @@ public class MenuTests
 		Assert.True(play.Get<SavedGallery>("Saved Game").unlockedPhotos[2]);
 		Assert.Equal(700, play.Get<ArmoryStatus>("Saved Game").playerGold);
 		play.Do("click PhotoUnlocked3", "wait 1", "pinch 200", "pan 10 0");
-		GameObject photo = play.Find("Photo");
+		GameObject photo = play.Find("PhotoController");
 		Assert.Equal("photo3", play.Find("BigPhoto").GetComponent<UISprite>().spriteName);
 		Assert.True(photo.transform.localScale.x > 1f);
 		play.Do("click ClickClosePhoto", "wait 2");
