@@ -8,6 +8,7 @@ public class MenuTests
 	static Play AtMainMenu() { return new Play().Do("click BtnChooseLanguage"); }
 	static bool Active(Play play, string name) { return play.Find(name) != null; }
 	static string Text(Play play, string name) { return play.Find(name).GetComponent<UILabel>().text; }
+	static string L(string key) { return Localization.instance.Get(key); }
 
 	[Fact]
 	public void MenusLeadToTheirScenes()
@@ -56,7 +57,7 @@ public class MenuTests
 	{
 		Play play = AtMainMenu().Do("click ClickStart", "click PilotRus");
 		Assert.False(Active(play, "BtnPilotSelectNext"));
-		Assert.Equal("Pilot Select Locked", Text(play, "PilotDesc"));
+		Assert.Equal(L("PilotSelectLocked"), Text(play, "PilotDesc"));
 		play.Get<ArmoryStatus>("Saved Game").pilotUnlocked[2] = true;
 		play.Do("click PilotUK", "wait 1");
 		Assert.Equal(2, play.Get<CurrentScore>("Score").selectedPilot);
@@ -126,7 +127,7 @@ public class MenuTests
 		Play play = AtMainMenu().Do("click ClickStart", "click BtnPilotSelectNext", "click BtnLoadoutNext", "click BtnGo");
 		Assert.NotNull(play.Find("GameController"));
 		Assert.True(Time.timeScale < 0.001f);
-		Assert.Equal("Loading Text Final", Text(play, "LoadingText"));
+		Assert.Equal(L("LoadingTextFinal"), Text(play, "LoadingText"));
 		play.Do("fire on");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(play.Find("LoadingController"));
@@ -143,15 +144,15 @@ public class MenuTests
 		play.Get<SavedMissions>("Saved Game").currentMissions = new[] { 0, -1, 5 };
 		play.Do("click ClickHangar", "click Records");
 		Assert.Equal("42", Text(play, "RecordsKills"));
-		Assert.Equal("Sergeant", Text(play, "RecordsRankName"));
+		Assert.Equal(L("RankSergeant"), Text(play, "RecordsRankName"));
 		Assert.True(Active(play, "RankPic3") && !Active(play, "RankPic1"));
 		play.Do("click Archives", "click Plane Profile", "click ClickNext");
-		Assert.Equal("Archives US Plane Name", Text(play, "ArchivesPlaneName"));
+		Assert.Equal(L("ArchivesUSPlaneName"), Text(play, "ArchivesPlaneName"));
 		play.Do("click Enemy Intel", "click ClickNext");
-		Assert.Equal("Archives Enemy2 Name", Text(play, "ArchivesEnemyName"));
+		Assert.Equal(L("ArchivesEnemy2Name"), Text(play, "ArchivesEnemyName"));
 		play.Do("click Back", "click Missions");
-		Assert.Equal("Mission No Mission", Text(play, "Mission2Title"));
-		Assert.NotEqual("Mission No Mission", Text(play, "Mission1Title"));
+		Assert.Equal(L("MissionNoMission"), Text(play, "Mission2Title"));
+		Assert.NotEqual(L("MissionNoMission"), Text(play, "Mission1Title"));
 		play.Do("click Armory", "click ItemBomb");
 		Assert.Equal("1000", Text(play, "LabelGold"));
 	}
@@ -171,7 +172,7 @@ public class MenuTests
 		play.Get<ArmoryStatus>("Saved Game").playerGold = 10;
 		play.Do("click PhotoLocked6");
 		Assert.False(Active(play, "ClickBuyDialog"));
-		Assert.Equal("Gallery No Gold 1000", Text(play, "DialogText"));
+		Assert.Equal(L("GalleryNoGold").Replace("[xxx]", "1000"), Text(play, "DialogText"));
 	}
 
 	[Fact]
