@@ -193,6 +193,10 @@ public class LevelInfo : MonoBehaviour, ITFSMClient
 		return Mathf.Clamp(scoreData.wave - 1, 0, enemyStats.maxEnemiesOnScreen.Length - 1);
 	}
 	
+	/// <summary>
+	/// The fighters tween only their height and depth, so the spawn keeps a random x within the
+	/// player's reach, at the prefab's own height and depth.
+	/// </summary>
 	private void SpawnRegularEnemy(int type, int row)
 	{
 		GameObject prefab = enemyStats.regularEnemies[type];
@@ -208,7 +212,8 @@ public class LevelInfo : MonoBehaviour, ITFSMClient
 	
 	/// <summary>
 	/// The bosses take turns, one a wave, in the order of EnemyStats.bosses. Each is tuned from
-	/// that wave's row before its Start runs.
+	/// that wave's row before its Start runs. kamikazeSpawnCount matches no field of the kamikaze
+	/// raid, so it is left unused.
 	/// </summary>
 	private void SpawnBossOfWave()
 	{

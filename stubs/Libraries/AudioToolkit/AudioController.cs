@@ -1,5 +1,6 @@
-// Replacement for the Audio Toolkit AudioController: no sound is made. It keeps and prints what
-// plays and each category's volume, so the options can be seen to work.
+// Replacement for the Audio Toolkit AudioController: no sound is made. It keeps what plays
+// (printing a sound when it is not among the last ones played, so repeated shots do not flood the
+// log) and prints each category's volume, so the options can be seen to work.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -10,6 +11,7 @@ public static class AudioController
 
 	static void Started(string audioID)
 	{
+		if (!playing.Contains(audioID)) Debug.Log("AudioController.Play " + audioID);
 		playing.Add(audioID);
 		if (playing.Count > 50) playing.RemoveAt(0);
 	}
@@ -18,11 +20,7 @@ public static class AudioController
 	public static void Play(string audioID, Transform parentObj) { Started(audioID); }
 	public static void Play(string audioID, float volume, float delay = 0f, float startTime = 0f) { Started(audioID); }
 
-	public static void PlayMusic(string audioID, float volume = 1f, float delay = 0f, float startTime = 0f)
-	{
-		Started(audioID);
-		Debug.Log("AudioController.PlayMusic " + audioID);
-	}
+	public static void PlayMusic(string audioID, float volume = 1f, float delay = 0f, float startTime = 0f) { Started(audioID); }
 
 	public static void Stop(string audioID, float fadeOut) { playing.RemoveAll(id => id == audioID); }
 	public static void StopAll() { playing.Clear(); Debug.Log("AudioController.StopAll"); }
