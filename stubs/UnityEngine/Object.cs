@@ -204,7 +204,6 @@ namespace UnityEngine
 
 		internal List<Transform> Children() { return new List<Transform>(children); }
 		public IEnumerator GetEnumerator() { return Children().GetEnumerator(); }
-		public int childCount { get { return children.Count; } }
 
 		public Transform parent
 		{
@@ -282,7 +281,6 @@ namespace UnityEngine
 			foreach (Transform c in children) if (c.name == name) return c;
 			return null;
 		}
-		public Transform Find(string name) { return FindChild(name); }
 	}
 
 	public enum Space { World, Self }
