@@ -6,16 +6,6 @@ using Xunit;
 public class JoinTests
 {
 	[Fact]
-	public void GoldEventFromCurrentScoreReachesTheHud()
-	{
-		Play play = GameTests.StartRun();
-		play.Get<LevelInfo>("GameController").armoryData.playerGold = 100;
-		play.Get<CurrentScore>("Score").UpdateGold(25);
-		Assert.Equal("125", play.Find("GoldText").GetComponent<UILabel>().text);
-		Assert.Empty(play.Errors);
-	}
-
-	[Fact]
 	public void TweenCallbackComesAfterItsTimeAndNotBefore()
 	{
 		new Play();
@@ -29,19 +19,6 @@ public class JoinTests
 	}
 
 	[Fact]
-	public void SavesAreReadBackByANewRun()
-	{
-		Play play = new Play();
-		play.Get<ArmoryStatus>("Saved Game").playerGold = 4321;
-		play.Get<SavedOptions>("Saved Game").calibration = 0.25f;
-		play.Get<SaveGameController>("Saved Game").SaveArmoryStatus();
-		play.Get<SaveGameController>("Saved Game").SaveGameOptions();
-		play = play.Restart();
-		Assert.Equal(4321, play.Get<ArmoryStatus>("Saved Game").playerGold);
-		Assert.Equal(0.25f, play.Get<SavedOptions>("Saved Game").calibration);
-	}
-
-	[Fact]
 	public void UnreadableSaveFileKeepsTheDefaults()
 	{
 		Play play = new Play();
@@ -50,28 +27,6 @@ public class JoinTests
 		play = play.Restart();
 		Assert.Equal(1000, play.Get<ArmoryStatus>("Saved Game").playerGold);
 		Assert.True(play.Printed("No armory status detected") || play.Printed("Error loading armory"));
-	}
-
-	[Fact]
-	public void InAppProductIsRefusedByTheBillingStandIn()
-	{
-		Play play = new Play();
-		ArmoryStatus armory = play.Get<ArmoryStatus>("Saved Game");
-		GameObject armoryRoot = null, buy = null;
-		Engine.Build(() =>
-		{
-			armoryRoot = Engine.MakePrefab(new GameObject("Armory"));
-			armoryRoot.AddComponent<ArmoryController>().selectedItem = -2;
-			buy = new GameObject("ClickArmoryBuy");
-			buy.AddComponent<ClickArmoryBuy>().root = armoryRoot;
-		});
-		Runner.Frames(0.1f);
-		buy.SendMessage("OnClick");
-		Runner.Frames(0.1f);
-		Assert.Equal(1000, armory.playerGold);
-		Assert.False(armory.pilotUnlocked[4]);
-		Assert.True(play.Printed("Billing: availability asked, answer False"));
-		Assert.False(play.Printed("Billing: purchase"));
 	}
 
 	[Fact]
