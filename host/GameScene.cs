@@ -49,13 +49,14 @@ public static partial class Scenes
 		return p;
 	}
 
-	static GameObject Effect(string name, float life = 0f)
+	/// <summary>A particle effect; a one-shot one removes itself after `life` seconds.</summary>
+	static GameObject Effect(string name, float life)
 	{
 		return Made(name, () =>
 		{
 			GameObject go = Obj(name);
 			Add<MeshRenderer>(go);
-			Add<ParticleEmitter>(go);
+			Add<ParticleEmitter>(go).autodestruct = life;
 			return go;
 		});
 	}
@@ -84,8 +85,10 @@ public static partial class Scenes
 	static partial void CreateGamePrefabs()
 	{
 		prefabs.Clear();
-		foreach (string effect in new[] { "explosion", "smallExplosion", "splash", "muzzle", "debris", "debrisHead", "debrisWing", "smoke", "burningEffect", "halo" })
-			Effect(effect);
+		foreach (string effect in new[] { "explosion", "smallExplosion", "splash", "debris", "debrisHead", "debrisWing" })
+			Effect(effect, 2f);
+		foreach (string effect in new[] { "muzzle", "smoke", "burningEffect", "halo" })
+			Effect(effect, 0f);
 		Add<MoveSplash>(prefabs["splash"]);
 		Add<Muzzle>(prefabs["muzzle"]);
 		Bullet<PlayerBullet>("bullet", "PlayerBullet", 60f);

@@ -117,7 +117,12 @@ namespace UnityEngine
 		public void PlayQueued(string animation) { queued.Add(animation); }
 	}
 
-	public class ParticleEmitter : Component { public bool emit = true; }
+	public class ParticleEmitter : Component
+	{
+		public bool emit = true;
+		/// <summary>Host side: a one-shot effect's lifetime; its object goes when it ends (0: never).</summary>
+		internal float autodestruct;
+	}
 
 	public class Camera : Behaviour
 	{

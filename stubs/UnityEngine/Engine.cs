@@ -443,6 +443,7 @@ namespace UnityEngine
 			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
 			List<GameObject> made = new List<GameObject>();
 			foreach (object o in map.Values) if (o is GameObject g) { Register(g); made.Add(g); }
+			foreach (object o in map.Values) if (o is ParticleEmitter p && p.autodestruct > 0) Destroy(p.gameObject, p.autodestruct);
 			if (!building) foreach (GameObject g in made) if (g.isActive && !g.destroyed) Awaken(g);
 			return original is GameObject ? copy : (Object)map[original];
 		}
