@@ -43,7 +43,16 @@ public class InGameTests
 		level.playerData.godMode = true;
 		List<string> removed = new List<string>();
 		Messenger.AddListener<GameObject>("BossRemove", boss => removed.Add(boss.name));
-		for (int i = 0; i < 120 && removed.Count < 3; i++) GameTests.Hunt(play, 1);
+		HashSet<GameObject> islands = new HashSet<GameObject>();
+		List<string> drawnDuringBoss = new List<string>();
+		for (int i = 0; i < 240 && (removed.Count < 3 || drawnDuringBoss.Count == 0); i++)
+		{
+			GameTests.Hunt(play, 1);
+			foreach (GameObject island in GameObject.FindGameObjectsWithTag("Terrain"))
+				if (islands.Add(island) && level.CurrentState is LevelInfo.SpawnBoss) drawnDuringBoss.Add(island.name);
+		}
+		Assert.NotEmpty(drawnDuringBoss);
+		Assert.All(drawnDuringBoss, name => Assert.Matches("^island[123]\\(Clone\\)$", name));
 		Assert.Equal(new[] { "BossArado(Clone)", "BossHorton(Clone)", "KamikazeController(Clone)" }, removed.Take(3));
 		Assert.True(level.scoreData.wave >= 4);
 		Assert.Empty(play.Errors);
