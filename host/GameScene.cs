@@ -218,13 +218,9 @@ public static partial class Scenes
 		Add<MeshRenderer>(forceField);
 		Add<ShieldBlink>(forceField);
 		player.forceField = forceField;
-		foreach (string cannon in new[] { "cannon1", "cannon2", "cannon3" }) Obj(cannon, go);
-		player.cannon1 = go.transform.FindChild("cannon1").gameObject;
-		player.cannon2 = go.transform.FindChild("cannon2").gameObject;
-		player.cannon3 = go.transform.FindChild("cannon3").gameObject;
-		player.cannon1.transform.localPosition = new Vector3(-1, 0, 1);
-		player.cannon2.transform.localPosition = new Vector3(1, 0, 1);
-		player.cannon3.transform.localPosition = new Vector3(0, 0, 1.5f);
+		(player.cannon1 = Obj("cannon1", go)).transform.localPosition = new Vector3(-1, 0, 1);
+		(player.cannon2 = Obj("cannon2", go)).transform.localPosition = new Vector3(1, 0, 1);
+		(player.cannon3 = Obj("cannon3", go)).transform.localPosition = new Vector3(0, 0, 1.5f);
 		Add<Propeller>(Obj("propeller", go));
 		Fill(player);
 		return go;

@@ -186,13 +186,10 @@ public static partial class Scenes
 		GameObject panel = Obj("GalleryController", root);
 		GalleryController gallery = Add<GalleryController>(panel);
 		GameObject photo = gallery.photoControllerObj = Obj("PhotoController", panel);
-		PhotoController photoController = Add<PhotoController>(photo, p =>
-		{
-			p.bigPhotoSprite = Placeholder("BigPhoto", photo).GetComponent<UIFilledSprite>();
-			p.blackBgSprite = Placeholder("PhotoBlackBg", photo).GetComponent<UISprite>();
-			p.closeButtonSprite = Button<ClickClosePhoto>("ClickClosePhoto", photo, c => c.photoController = null).GetComponent<UISprite>();
-		});
-		photoController.closeButtonSprite.GetComponent<ClickClosePhoto>().photoController = photoController;
+		PhotoController photoController = Add<PhotoController>(photo);
+		photoController.bigPhotoSprite = Placeholder("BigPhoto", photo).GetComponent<UIFilledSprite>();
+		photoController.blackBgSprite = Placeholder("PhotoBlackBg", photo).GetComponent<UISprite>();
+		photoController.closeButtonSprite = Button<ClickClosePhoto>("ClickClosePhoto", photo, c => c.photoController = photoController).GetComponent<UISprite>();
 		// The full-screen photo is hidden until a thumbnail is tapped.
 		foreach (Component part in new Component[] { photoController.bigPhotoSprite, photoController.blackBgSprite, photoController.closeButtonSprite }) part.gameObject.active = false;
 		gallery.thumbsLocked = Enumerable.Range(1, 6).Select(i => Button<ClickUnlockPhoto>("PhotoLocked" + i, panel)).ToArray();
