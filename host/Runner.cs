@@ -19,7 +19,6 @@ public static class Runner
 		print = output ?? Console.WriteLine;
 		Engine.Output = line => { Log.Add(line); print(line); };
 		Engine.Reset();
-		Messenger.Cleanup();
 		// A new process would start with no routines and no machine states.
 		typeof(CoroutineManager).GetField("routines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
 			.SetValue(null, new List<CoroutineBase>());
