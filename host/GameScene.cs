@@ -93,7 +93,8 @@ public static partial class Scenes
 		Add<Muzzle>(prefabs["muzzle"]);
 		Bullet<PlayerBullet>("bullet", "PlayerBullet", 60f);
 		Bullet<PlayerBullet>("bulletDouble", "PlayerBullet", 60f);
-		Made("laser", () => { GameObject go = Obj("laser", null, "PlayerBullet"); Add<PlayerLaser>(go, l => { l.laserLength = 60f; l.explosion = prefabs["explosion"]; }); return go; });
+		// The beam's reach is its length along z, which PlayerLaser reads from its scale.
+		Made("laser", () => { GameObject go = Obj("laser", null, "PlayerBullet"); go.transform.localScale = new Vector3(0.1f, 0.1f, 60f); Add<PlayerLaser>(go, l => l.explosion = prefabs["explosion"]); return go; });
 		Bullet<EnemyBullet>("enemyBullet", "EnemyBullet", 30f);
 		Made("crosshair", () => { GameObject go = Obj("crosshair"); Add<LineRenderer>(go); Add<Crosshair>(go); return go; });
 
@@ -115,6 +116,8 @@ public static partial class Scenes
 			Enemy<EnemyFighter3>("EnemyFighter3", new Vector3(0, 0, -10)),
 			Enemy<EnemyZeppelin>("EnemyZeppelin", new Vector3(-37, 0, 30)),
 		};
+		// The Zeppelin crosses the screen from its spawn side, along its heading.
+		regularEnemies[3].transform.rotation = Quaternion.Euler(0, 90, 0);
 		Made("rocket", () =>
 		{
 			GameObject go = Obj("rocket");
@@ -159,7 +162,7 @@ public static partial class Scenes
 			{
 				GameObject go = Body("BossArado", "Enemy", new Vector3(6, 2, 4));
 				go.transform.position = new Vector3(0, 0, 40);
-				Add<BossArado>(go, a => { a.speed = 10f; a.health = 500f; a.damage = 5f; a.explosion = prefabs["explosion"]; });
+				Add<BossArado>(go, a => { a.speed = 10f; a.health = 500f; a.damage = 5f; a.bullet = prefabs["enemyBullet"]; a.explosion = prefabs["explosion"]; });
 				Fill(go.GetComponent<BossArado>());
 				return go;
 			}),
@@ -173,7 +176,7 @@ public static partial class Scenes
 				go.transform.position = new Vector3(0, 0, 40);
 				BossHorton horton = Add<BossHorton>(go, h => { h.speed = 10f; h.sequenceDelay = 2f; h.turret = turret; h.explosion = prefabs["explosion"]; h.crash = crash; });
 				horton.turretPositions = new Transform[4];
-				for (int i = 0; i < 4; i++) { horton.turretPositions[i] = Obj("turret" + (i + 1), go).transform; horton.turretPositions[i].localPosition = new Vector3(i * 2 - 3, 0, 0); }
+				for (int i = 0; i < 4; i++) { horton.turretPositions[i] = Obj("turret" + (i + 1), go).transform; horton.turretPositions[i].localPosition = new Vector3(i * 2 - 3, 0, 0); horton.turretPositions[i].localRotation = Quaternion.Euler(0, 180, 0); }
 				Fill(horton);
 				return go;
 			}),
@@ -250,6 +253,7 @@ public static partial class Scenes
 		guiData.warningController = Add<WarningSplash>(gui);
 		guiData.warningController.signs = new GameObject[7];
 		for (int i = 0; i < 7; i++) guiData.warningController.signs[i] = Placeholder("sign" + (i + 1), gui);
+		foreach (GameObject sign in guiData.warningController.signs) sign.active = false;
 		guiData.joystickLeft = Obj("JoystickLeft", gui);
 		Add<Joystick>(guiData.joystickLeft);
 		guiData.joystickRight = Obj("JoystickRight", gui);
@@ -276,6 +280,8 @@ public static partial class Scenes
 		Button<BtnVibration>("BtnVibration", pause, b => Fill(b));
 		Button<BtnInvert>("BtnInvert", pause, b => Fill(b));
 		Fill(Add<PauseMissionsList>(Obj("PauseMissionsList", pause)));
+		// Shown only by the pause button, with SetActiveRecursively.
+		pause.SetActiveRecursively(false);
 		foreach (GameObject tutorial in new[] { guiData.tutorialX = Obj("TutorialX", gui, null, false), guiData.tutorialY = Obj("TutorialY", gui, null, false),
 			guiData.tutorialJoypad = Obj("TutorialJoypad", gui, null, false), guiData.tutorialShoot = Obj("TutorialShoot", gui, null, false),
 			guiData.tutorialShootJoypad = Obj("TutorialShootJoypad", gui, null, false), guiData.tutorialComplete = Obj("TutorialComplete", gui, null, false) })
@@ -320,6 +326,7 @@ public static partial class Scenes
 		gameOver.buttonFacebook = Button<BtnFacebook>("BtnFacebook", over, null, false);
 		gameOver.buttonTwitter = Button<BtnTwitter>("BtnTwitter", over, null, false);
 		Fill(gameOver);
+		gameOver.lblRankTitle.GetComponent<UILanguage>().key = "EndNewRank";
 
 		Add<LevelInfo>(controller, l => { l.playerPrefabs = players; l.gameOverScreen = over; });
 	}

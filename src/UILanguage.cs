@@ -12,6 +12,12 @@ public class UILanguage : MonoBehaviour
 		RefreshWidget();
 	}
 	
+	/// <summary>Sent by Localization when the language changes.</summary>
+	private void OnLocalize(Localization localization)
+	{
+		RefreshWidget();
+	}
+	
 	/// <summary>
 	/// Called after key changes, and by BroadcastMessage("RefreshWidget"). A label with no key yet
 	/// keeps its text.

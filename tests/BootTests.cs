@@ -18,11 +18,13 @@ public class BootTests
 	{
 		Play play = new Play();
 		Assert.Equal(new[] { "Deutsch", "English" }, play.Find("LanguageSelection").GetComponent<UIPopupList>().items);
-		play.Do("select LanguageSelection English", "click BtnChooseLanguage");
-		string english = Localization.instance.Get("RankCaptain");
-		play = new Play().Do("select LanguageSelection Deutsch", "click BtnChooseLanguage");
-		Assert.Equal("Deutsch", Localization.instance.currentLanguage);
-		Assert.NotEqual(english, Localization.instance.Get("RankCaptain"));
+		UILabel label = play.Find("LabelChooseLanguage").GetComponent<UILabel>();
+		string english = label.text;
+		play.Do("select LanguageSelection Deutsch");
+		Assert.NotEqual(english, label.text);
+		play.Do("click BtnChooseLanguage");
 		Assert.Equal("InfiniteSkyMainMenu", play.Scene);
+		label = play.Find("LabelOptions").GetComponent<UILabel>();
+		Assert.Equal(Localization.instance.Get(label.GetComponent<UILanguage>().key), label.text);
 	}
 }

@@ -17,11 +17,11 @@ public class GameTests
 		return play;
 	}
 
-	/// <summary>Steers toward the nearest enemy with the stick while firing, as a player would.</summary>
-	internal static void Hunt(Play play, float seconds)
+	/// <summary>Steers toward the nearest enemy with the stick, firing or not, as a player would.</summary>
+	internal static void Hunt(Play play, float seconds, bool fire = true)
 	{
 		Transform player = play.Get<LevelInfo>("GameController").playerObject.transform;
-		play.Do("fire on");
+		play.Do(fire ? "fire on" : "fire off");
 		for (float t = 0; t < seconds; t += 0.25f)
 		{
 			GameObject target = GameObject.FindGameObjectsWithTag("Enemy").OrderBy(e => Vector3.Distance(e.transform.position, player.position)).FirstOrDefault();
@@ -39,6 +39,7 @@ public class GameTests
 		CurrentScore score = play.Get<CurrentScore>("Score");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("PlayerUS(Clone)", level.playerObject.name);
+		Assert.All(new[] { 1, 2, 3, 4, 5, 6 }, i => Assert.Null(play.Find("sign" + i)));
 
 		play.Do("wait 4");
 		Assert.IsType<Player.Idle>(level.playerData.CurrentState);
@@ -58,6 +59,21 @@ public class GameTests
 		for (int i = 0; i < 30 && score.wave < 2; i++) play.Do("wait 1");
 		Assert.Equal(2, score.wave);
 		Assert.Equal("2", play.Find("WaveText").GetComponent<UILabel>().text);
+
+		// A Zeppelin, as the later waves spawn it, crosses the screen firing and leaves.
+		play.Do("fire off", "wait 1");
+		GameObject prefab = Scenes.prefabs["EnemyZeppelin"];
+		GameObject zeppelin = (GameObject)Object.Instantiate(prefab, prefab.transform.position, prefab.transform.rotation);
+		bool fired = false;
+		float maxX = zeppelin.transform.position.x;
+		for (int i = 0; i < 400 && zeppelin; i++)
+		{
+			Runner.Frames(Runner.FrameTime);
+			if (!zeppelin) break;
+			maxX = zeppelin.transform.position.x;
+			fired |= Engine.SceneObjects().Any(go => go.name == "enemyBullet(Clone)" && Vector3.Distance(go.transform.position, zeppelin.transform.position) < 2);
+		}
+		Assert.True(fired && maxX > level.playerData.movementLimit && !zeppelin, maxX + " " + fired);
 
 		// A buff picked up while hunting may have made the player invincible for a while.
 		level.playerData.godMode = false;

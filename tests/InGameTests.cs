@@ -32,6 +32,10 @@ public class InGameTests
 		Assert.Contains(Engine.SceneObjects(), go => go.name == "laser(Clone)");
 		Assert.DoesNotContain(Engine.SceneObjects(), go => go.name == "bullet(Clone)");
 		Assert.Equal(3, Engine.SceneObjects().Count(go => go.name == "crosshair(Clone)"));
+		Enemy enemy = Drop("EnemyFighter1", new Vector3(0, 0, 20)).GetComponent<Enemy>();
+		enemy.health = 1000;
+		play.Do("wait 2");
+		Assert.True(enemy.health < 1000);
 	}
 
 	[Fact]
@@ -40,20 +44,31 @@ public class InGameTests
 		Play play = GameTests.StartRun();
 		LevelInfo level = Level(play);
 		level.waveDuration = 1;
-		level.playerData.godMode = true;
+		int hits = 0;
+		Messenger.AddListener<float>("PlayerTakingDamage", damage => hits++);
+		Enemy arado = null;
+		int hortonHits = 0;
 		List<string> removed = new List<string>();
 		Messenger.AddListener<GameObject>("BossRemove", boss => removed.Add(boss.name));
 		HashSet<GameObject> islands = new HashSet<GameObject>();
 		List<string> drawnDuringBoss = new List<string>();
-		for (int i = 0; i < 240 && (removed.Count < 3 || drawnDuringBoss.Count == 0); i++)
+		for (int i = 0; i < 270 && (removed.Count < 3 || drawnDuringBoss.Count == 0); i++)
 		{
-			GameTests.Hunt(play, 1);
+			level.playerData.health = 10000;
+			level.playerData.godMode = false;
+			int before = hits;
+			// Not fired at for 30 s, the Arado hits the player and is not hurt by its own volleys.
+			GameTests.Hunt(play, 1, i >= 30);
+			if (i == 4) { arado = GameObject.Find("BossArado(Clone)").GetComponent<Enemy>(); hits = 0; }
+			if (i == 29) Assert.True(hits > 0 && arado.health == play.Get<EnemyStats>("GameController").aradoHealth[0], hits + " " + arado.health);
+			if (GameObject.Find("BossHorton(Clone)")) hortonHits += hits - before;
 			foreach (GameObject island in GameObject.FindGameObjectsWithTag("Terrain"))
 				if (islands.Add(island) && level.CurrentState is LevelInfo.SpawnBoss) drawnDuringBoss.Add(island.name);
 		}
 		Assert.NotEmpty(drawnDuringBoss);
 		Assert.All(drawnDuringBoss, name => Assert.Matches("^island[123]\\(Clone\\)$", name));
 		Assert.Equal(new[] { "BossArado(Clone)", "BossHorton(Clone)", "KamikazeController(Clone)" }, removed.Take(3));
+		Assert.True(hortonHits > 0);
 		Assert.True(level.scoreData.wave >= 4);
 		Assert.Empty(play.Errors);
 	}
@@ -123,8 +138,12 @@ public class InGameTests
 	[Fact]
 	public void PauseStopsTimeAndQuitEndsTheRun()
 	{
-		Play play = GameTests.StartRun().Do("wait 4", "click BtnPause");
+		Play play = GameTests.StartRun().Do("wait 4", "click BtnQuit", "click BtnMusic", "click BtnPause");
 		Assert.True(Level(play).isPaused && Time.timeScale < 0.001f);
+		Assert.True(Level(play).optionsData.optionMusic);
+		Assert.NotEqual("", play.Find("mission1Title").GetComponent<UILabel>().text);
+		foreach (string toggle in new[] { "BtnMusic", "BtnSoundFX", "BtnVibration", "BtnInvert" })
+			Assert.Single(play.Find(toggle).transform.Children(), child => child.gameObject.active && child.name.EndsWith("Object"));
 		float before = Time.time;
 		play.Do("click BtnMusic", "click BtnVibration", "wait 2");
 		Assert.True(Time.time - before < 0.01f);

@@ -173,6 +173,7 @@ public class MenuTests
 		play.Do("click PhotoLocked6");
 		Assert.False(Active(play, "ClickBuyDialog"));
 		Assert.Equal(L("GalleryNoGold").Replace("[xxx]", "1000"), Text(play, "DialogText"));
+		Assert.Equal(700, play.Restart().Get<ArmoryStatus>("Saved Game").playerGold);
 	}
 
 	[Fact]

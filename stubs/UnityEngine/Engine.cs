@@ -576,9 +576,9 @@ namespace UnityEngine
 				Vector3 oc = o - s.WorldCenter();
 				float b = Vector3.Dot(oc, d), cc = Vector3.Dot(oc, oc) - s.WorldRadius() * s.WorldRadius();
 				float disc = b * b - cc;
-				if (disc < 0) return false;
+				// As in Unity, a collider that holds the ray's start is not hit.
+				if (disc < 0 || cc <= 0) return false;
 				t = -b - (float)Math.Sqrt(disc);
-				if (t < 0) t = -b + (float)Math.Sqrt(disc);
 				return t >= 0;
 			}
 			Bounds bb = c.WorldBounds();
@@ -593,7 +593,7 @@ namespace UnityEngine
 				if (near > far) return false;
 			}
 			t = near;
-			return true;
+			return near > 0;
 		}
 	}
 }

@@ -72,10 +72,11 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Children first, so what this object's OnEnable sets of them stands.</summary>
 		public void SetActiveRecursively(bool state)
 		{
-			active = state;
 			foreach (Transform child in transform.Children()) child.gameObject.SetActiveRecursively(state);
+			active = state;
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

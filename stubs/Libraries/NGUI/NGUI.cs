@@ -231,6 +231,8 @@ public class Localization : MonoBehaviour
 					if (eq <= 0 || raw.TrimStart().StartsWith("//")) continue;
 					mDictionary[raw.Substring(0, eq).Trim()] = raw.Substring(eq + 1).Trim().Replace("\\n", "\n");
 				}
+				// Tells the UI on screen that the language changed.
+				foreach (GameObject go in Engine.SceneObjects()) if (go.active) go.SendMessage("OnLocalize", this);
 				return;
 			}
 		}

@@ -74,6 +74,12 @@ public class iTween : MonoBehaviour
 		return new Vector3(Float("x", start.x), Float("y", start.y), Float("z", start.z));
 	}
 
+	/// <summary>A tween with no delay begins at Start, before any Update of its frame.</summary>
+	void Start()
+	{
+		if (delayLeft <= 0f && !stopped) Begin();
+	}
+
 	void Update()
 	{
 		if (stopped) return;
