@@ -87,7 +87,7 @@ public static class Runner
 				GameObject shown = Engine.SceneObjects().FirstOrDefault(go => go.name == rest && go.active) ?? Engine.SceneObjects().FirstOrDefault(go => go.name == rest);
 				if (shown == null) { print("  no object " + rest); return true; }
 				UILabel text = shown.GetComponent<UILabel>() ?? shown.GetComponentInChildren<UILabel>();
-				print("  " + rest + ": " + (shown.active ? "active" : "inactive") + (text != null ? " \"" + text.text + "\"" : "") + " at " + shown.transform.position);
+				print("  " + rest + ": " + (shown.active ? "active" : "inactive") + (text != null ? " \"" + text.text + "\"" : "") + " at " + shown.transform.position + " scale " + shown.transform.localScale);
 				return true;
 			case "wait": Frames(Parse(words[1])); break;
 			case "click": Deliver(rest, "OnClick", null); break;
