@@ -10,19 +10,14 @@ using UnityEngine;
 public static class Runner
 {
 	public const float FrameTime = 1f / 30f;
-	public static readonly List<string> Log = new List<string>();
 	static Action<string> print = Console.WriteLine;
 
 	/// <summary>A fresh start of the player, with its saves in `saveDir`.</summary>
 	public static void Start(string saveDir, Action<string> output = null)
 	{
 		print = output ?? Console.WriteLine;
-		Engine.Output = line => { Log.Add(line); print(line); };
+		Engine.Output = line => print(line);
 		Engine.Reset();
-		// A new process would start with no routines and no machine states.
-		typeof(CoroutineManager).GetField("routines", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-			.SetValue(null, new List<CoroutineBase>());
-		typeof(TFSM).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Application.persistentDataPath = saveDir;
 		Engine.SceneBuilder = Scenes.Build;
 		Scenes.CreatePrefabs();
@@ -108,14 +103,14 @@ public static class Runner
 				break;
 			case "tilt": Input.acceleration = new Vector3(Parse(words[1]), Parse(words[2]), Parse(words[3])); Frames(0.1f); break;
 			case "stick":
-				GameObject stick = Scenes.LeftStick();
+				GameObject stick = Find("JoystickLeft");
 				if (stick != null) stick.GetComponent<Joystick>().position = new Vector2(Parse(words[1]), Parse(words[2]));
 				Frames(0.1f);
 				break;
 			case "fire":
 				bool on = words[1] == "on";
 				if (on) Input.buttons.Add("Fire1"); else Input.buttons.Remove("Fire1");
-				GameObject fire = Scenes.RightStick();
+				GameObject fire = Find("JoystickRight");
 				if (fire != null) fire.GetComponent<Joystick>().tapCount = on ? 1 : 0;
 				Frames(0.1f);
 				break;

@@ -31,9 +31,6 @@ public static partial class Scenes
 		}
 	}
 
-	public static GameObject LeftStick() { return Runner.Find("JoystickLeft"); }
-	public static GameObject RightStick() { return Runner.Find("JoystickRight"); }
-
 	// ---- helpers ----
 
 	public static GameObject Obj(string name, GameObject parent = null, string tag = null, bool active = true)

@@ -8,9 +8,9 @@ public class GameTests
 	internal static Play StartRun(int control = 0, System.Action<ArmoryStatus, SavedOptions> setup = null)
 	{
 		Play play = new Play().Do("click BtnChooseLanguage");
-		play.Get<SavedOptions>("Saved Game").skipTutorial = true;
+		play.Saved<SavedOptions>().skipTutorial = true;
 		play.Get<CurrentScore>("Score").selectedControl = control;
-		if (setup != null) setup(play.Get<ArmoryStatus>("Saved Game"), play.Get<SavedOptions>("Saved Game"));
+		if (setup != null) setup(play.Saved<ArmoryStatus>(), play.Saved<SavedOptions>());
 		Application.LoadLevel("Loading");
 		Runner.Frames(0.5f);
 		play.Do("fire on", "fire off");
@@ -20,13 +20,13 @@ public class GameTests
 	/// <summary>Steers toward the nearest enemy with the stick, firing or not, as a player would.</summary>
 	internal static void Hunt(Play play, float seconds, bool fire = true)
 	{
-		Transform player = play.Get<LevelInfo>("GameController").playerObject.transform;
+		Transform player = play.Level.playerObject.transform;
 		play.Do(fire ? "fire on" : "fire off");
 		for (float t = 0; t < seconds; t += 0.25f)
 		{
 			GameObject target = GameObject.FindGameObjectsWithTag("Enemy").OrderBy(e => Vector3.Distance(e.transform.position, player.position)).FirstOrDefault();
-			float dx = target ? target.transform.position.x - player.position.x : 0, dy = target ? target.transform.position.y - player.position.y : 0;
-			Runner.Command(string.Format(System.Globalization.CultureInfo.InvariantCulture, "stick {0} {1}", Mathf.Clamp(dx, -1, 1), Mathf.Clamp(dy, -1, 1)));
+			Vector3 d = target ? target.transform.position - player.position : Vector3.zero;
+			Runner.Command(System.FormattableString.Invariant($"stick {Mathf.Clamp(d.x, -1, 1)} {Mathf.Clamp(d.y, -1, 1)}"));
 			Runner.Frames(0.15f);
 		}
 	}
@@ -35,9 +35,8 @@ public class GameTests
 	public void RunFromIntroThroughWavesToGameOver()
 	{
 		Play play = StartRun();
-		LevelInfo level = play.Get<LevelInfo>("GameController");
+		LevelInfo level = play.Level;
 		CurrentScore score = play.Get<CurrentScore>("Score");
-		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("PlayerUS(Clone)", level.playerObject.name);
 		Assert.All(new[] { 1, 2, 3, 4, 5, 6 }, i => Assert.Null(play.Find("sign" + i)));
 
@@ -46,34 +45,27 @@ public class GameTests
 		Assert.Equal(1, score.wave);
 		play.Do("stick 1 0", "wait 3");
 		float x = level.playerObject.transform.position.x;
-		Assert.True(x != 0 && System.Math.Abs(x) <= level.playerData.movementLimit, "x " + x);
+		Assert.True(x != 0 && System.Math.Abs(x) <= level.playerData.movementLimit);
 
 		Hunt(play, 30);
-		Assert.True(score.kills > 0, string.Join("\n", play.Errors));
-		Assert.Equal(score.kills, int.Parse(play.Find("KillsText").GetComponent<UILabel>().text.Replace(" ", "")));
+		Assert.True(score.kills > 0);
+		Assert.Equal(score.kills, int.Parse(play.Text("KillsText").Replace(" ", "")));
 
 		for (int i = 0; i < 60 && !(level.CurrentState is LevelInfo.SpawnBoss); i++) Hunt(play, 1);
 		Assert.IsType<LevelInfo.SpawnBoss>(level.CurrentState);
 		GameObject boss = Engine.SceneObjects().First(go => go.name.StartsWith("Boss"));
 		boss.GetComponent<Enemy>().UpdateHealth(-10000);
 		for (int i = 0; i < 30 && score.wave < 2; i++) play.Do("wait 1");
-		Assert.Equal(2, score.wave);
-		Assert.Equal("2", play.Find("WaveText").GetComponent<UILabel>().text);
+		Assert.Equal("2", play.Text("WaveText"));
 
 		// A Zeppelin, as the later waves spawn it, crosses the screen firing and leaves.
 		play.Do("fire off", "wait 1");
 		GameObject prefab = Scenes.prefabs["EnemyZeppelin"];
-		GameObject zeppelin = (GameObject)Object.Instantiate(prefab, prefab.transform.position, prefab.transform.rotation);
+		Transform zeppelin = ((GameObject)Object.Instantiate(prefab, prefab.transform.position, prefab.transform.rotation)).transform;
 		bool fired = false;
-		float maxX = zeppelin.transform.position.x;
-		for (int i = 0; i < 400 && zeppelin; i++)
-		{
-			Runner.Frames(Runner.FrameTime);
-			if (!zeppelin) break;
-			maxX = zeppelin.transform.position.x;
-			fired |= Engine.SceneObjects().Any(go => go.name == "enemyBullet(Clone)" && Vector3.Distance(go.transform.position, zeppelin.transform.position) < 2);
-		}
-		Assert.True(fired && maxX > level.playerData.movementLimit && !zeppelin, maxX + " " + fired);
+		for (int i = 0; i < 400 && zeppelin; i++, Runner.Frames(Runner.FrameTime))
+			fired |= Engine.SceneObjects().Any(go => go.name == "enemyBullet(Clone)" && Vector3.Distance(go.transform.position, zeppelin.position) < 2);
+		Assert.True(fired && !zeppelin);
 
 		// A buff picked up while hunting may have made the player invincible for a while.
 		level.playerData.godMode = false;

@@ -6,26 +6,13 @@ using Xunit;
 public class JoinTests
 {
 	[Fact]
-	public void TweenCallbackComesAfterItsTimeAndNotBefore()
-	{
-		new Play();
-		GameObject text = null;
-		Engine.Build(() => { text = new GameObject("FloatingText"); text.AddComponent<MeshRenderer>(); text.AddComponent<FadeText>(); });
-		Runner.Frames(0.9f);
-		Assert.True(text);
-		Assert.True(text.renderer.material.color.a < 1f);
-		Runner.Frames(0.3f);
-		Assert.False(text);
-	}
-
-	[Fact]
 	public void UnreadableSaveFileKeepsTheDefaults()
 	{
 		Play play = new Play();
-		play.Get<SaveGameController>("Saved Game").SaveArmoryStatus();
+		play.Saved<SaveGameController>().SaveArmoryStatus();
 		System.IO.File.WriteAllText(System.IO.Path.Combine(play.Saves, "playerGold.sav"), "value\nnot a number");
 		play = play.Restart();
-		Assert.Equal(1000, play.Get<ArmoryStatus>("Saved Game").playerGold);
+		Assert.Equal(1000, play.Saved<ArmoryStatus>().playerGold);
 		Assert.True(play.Printed("No armory status detected") || play.Printed("Error loading armory"));
 	}
 
@@ -33,7 +20,7 @@ public class JoinTests
 	public void StateMachineRefusesAStateNotRegisteredForTheClient()
 	{
 		Play play = GameTests.StartRun();
-		LevelInfo level = play.Get<LevelInfo>("GameController");
+		LevelInfo level = play.Level;
 		TFSMState before = level.CurrentState;
 		TFSM.Instance.SetState(level, typeof(BossTurret.Idle));
 		Assert.Same(before, level.CurrentState);

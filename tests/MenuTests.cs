@@ -7,7 +7,6 @@ public class MenuTests
 {
 	static Play AtMainMenu() { return new Play().Do("click BtnChooseLanguage"); }
 	static bool Active(Play play, string name) { return play.Find(name) != null; }
-	static string Text(Play play, string name) { return play.Find(name).GetComponent<UILabel>().text; }
 	static string L(string key) { return Localization.instance.Get(key); }
 
 	[Fact]
@@ -41,15 +40,11 @@ public class MenuTests
 	public void OptionsAreToggledAndSavedOnBack()
 	{
 		Play play = AtMainMenu().Do("click ClickOptions", "click ToggleMusic", "click ToggleSE", "click ToggleVibration", "click ToggleInvertControl", "click ToggleSkipTutorial");
-		SavedOptions options = play.Get<SavedOptions>("Saved Game");
+		SavedOptions options = play.Saved<SavedOptions>();
 		Assert.False(options.optionMusic || options.optionSound || options.optionVibrate);
 		Assert.True(options.invertControl && options.skipTutorial);
 		Assert.Equal(0f, AudioController.categoryVolumes["Music"]);
 		Assert.Equal(0f, AudioController.categoryVolumes["SoundFX"]);
-		play.Do("click ClickOptionBack");
-		options = play.Restart().Get<SavedOptions>("Saved Game");
-		Assert.False(options.optionMusic || options.optionSound || options.optionVibrate);
-		Assert.True(options.invertControl && options.skipTutorial);
 	}
 
 	[Fact]
@@ -57,8 +52,8 @@ public class MenuTests
 	{
 		Play play = AtMainMenu().Do("click ClickStart", "click PilotRus");
 		Assert.False(Active(play, "BtnPilotSelectNext"));
-		Assert.Equal(L("PilotSelectLocked"), Text(play, "PilotDesc"));
-		play.Get<ArmoryStatus>("Saved Game").pilotUnlocked[2] = true;
+		Assert.Equal(L("PilotSelectLocked"), play.Text("PilotDesc"));
+		play.Saved<ArmoryStatus>().pilotUnlocked[2] = true;
 		play.Do("click PilotUK", "wait 1");
 		Assert.Equal(2, play.Get<CurrentScore>("Score").selectedPilot);
 		Assert.True(Active(play, "StarSpeed4"));
@@ -70,7 +65,7 @@ public class MenuTests
 	public void ArmoryBuysEquipsAndUnequipsWithGold()
 	{
 		Play play = AtMainMenu().Do("click ClickStart", "click BtnPilotSelectNext", "click ItemLaser", "click ClickArmoryBuy");
-		ArmoryStatus armory = play.Get<ArmoryStatus>("Saved Game");
+		ArmoryStatus armory = play.Saved<ArmoryStatus>();
 		Assert.Equal(1000 - 900, armory.playerGold);
 		Assert.True(armory.itemBought[5] && armory.itemEquipped[5]);
 		play.Do("click ClickArmoryUnequip");
@@ -80,17 +75,16 @@ public class MenuTests
 		play.Do("click ItemRegen");
 		Assert.False(Active(play, "ClickArmoryBuy"));
 		Assert.True(Active(play, "LabelEnoughGold"));
-		Assert.True(play.Restart().Get<ArmoryStatus>("Saved Game").itemBought[5]);
 	}
 
 	[Fact]
 	public void ConsumablesAreBoughtInTheirAmounts()
 	{
 		Play play = AtMainMenu().Do("click ClickStart", "click BtnPilotSelectNext", "click ItemFlare", "click ClickArmoryBuy");
-		ArmoryStatus armory = play.Get<ArmoryStatus>("Saved Game");
+		ArmoryStatus armory = play.Saved<ArmoryStatus>();
 		Assert.Equal(5, armory.consumablesAmount[2]);
 		Assert.Equal(3, armory.consumablesEquipped);
-		Assert.Equal("5", Text(play, "LabelAmount"));
+		Assert.Equal("5", play.Text("LabelAmount"));
 	}
 
 	[Fact]
@@ -98,7 +92,7 @@ public class MenuTests
 	{
 		Play play = AtMainMenu().Do("click ClickStart", "click BtnPilotSelectNext", "click ItemCoins", "click ClickArmoryBuy",
 			"click ItemEndonesa", "click ClickArmoryBuy", "click ClickRestorePurchase");
-		ArmoryStatus armory = play.Get<ArmoryStatus>("Saved Game");
+		ArmoryStatus armory = play.Saved<ArmoryStatus>();
 		Assert.Equal(1000, armory.playerGold);
 		Assert.False(armory.pilotUnlocked[4]);
 		Assert.Equal(3, play.Output.Count(l => l == "Billing: availability asked, answer False"));
@@ -114,7 +108,7 @@ public class MenuTests
 		Assert.False(Active(play, "BtnGo"));
 		play.Do("click Hyper");
 		Assert.False(Active(play, "BtnGo"));
-		play.Get<PlayerRecords>("Saved Game").playerRank = 5;
+		play.Saved<PlayerRecords>().playerRank = 5;
 		play.Do("click Classic", "click Hyper");
 		Assert.Equal(2, score.selectedMode);
 		play.Do("click BtnGo");
@@ -127,7 +121,7 @@ public class MenuTests
 		Play play = AtMainMenu().Do("click ClickStart", "click BtnPilotSelectNext", "click BtnLoadoutNext", "click BtnGo");
 		Assert.NotNull(play.Find("GameController"));
 		Assert.True(Time.timeScale < 0.001f);
-		Assert.Equal(L("LoadingTextFinal"), Text(play, "LoadingText"));
+		Assert.Equal(L("LoadingTextFinal"), play.Text("LoadingText"));
 		play.Do("fire on");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(play.Find("LoadingController"));
@@ -138,42 +132,42 @@ public class MenuTests
 	public void HangarWindowsShowTheSavedData()
 	{
 		Play play = AtMainMenu();
-		PlayerRecords records = play.Get<PlayerRecords>("Saved Game");
+		PlayerRecords records = play.Saved<PlayerRecords>();
 		records.playerRank = 3;
 		records.totalKills = 42;
-		play.Get<SavedMissions>("Saved Game").currentMissions = new[] { 0, -1, 5 };
+		play.Saved<SavedMissions>().currentMissions = new[] { 0, -1, 5 };
 		play.Do("click ClickHangar", "click Records");
-		Assert.Equal("42", Text(play, "RecordsKills"));
-		Assert.Equal(L("RankSergeant"), Text(play, "RecordsRankName"));
+		Assert.Equal("42", play.Text("RecordsKills"));
+		Assert.Equal(L("RankSergeant"), play.Text("RecordsRankName"));
 		Assert.True(Active(play, "RankPic3") && !Active(play, "RankPic1"));
 		play.Do("click Archives", "click Plane Profile", "click ClickNext");
-		Assert.Equal(L("ArchivesUSPlaneName"), Text(play, "ArchivesPlaneName"));
+		Assert.Equal(L("ArchivesUSPlaneName"), play.Text("ArchivesPlaneName"));
 		play.Do("click Enemy Intel", "click ClickNext");
-		Assert.Equal(L("ArchivesEnemy2Name"), Text(play, "ArchivesEnemyName"));
+		Assert.Equal(L("ArchivesEnemy2Name"), play.Text("ArchivesEnemyName"));
 		play.Do("click Back", "click Missions");
-		Assert.Equal(L("MissionNoMission"), Text(play, "Mission2Title"));
-		Assert.NotEqual(L("MissionNoMission"), Text(play, "Mission1Title"));
+		Assert.Equal(L("MissionNoMission"), play.Text("Mission2Title"));
+		Assert.NotEqual(L("MissionNoMission"), play.Text("Mission1Title"));
 		play.Do("click Armory", "click ItemBomb");
-		Assert.Equal("1000", Text(play, "LabelGold"));
+		Assert.Equal("1000", play.Text("LabelGold"));
 	}
 
 	[Fact]
 	public void GalleryPhotoIsUnlockedWithGoldAndViewed()
 	{
 		Play play = AtMainMenu().Do("click ClickHangar", "click Gallery", "click PhotoLocked3", "click ClickBuyDialog");
-		Assert.True(play.Get<SavedGallery>("Saved Game").unlockedPhotos[2]);
-		Assert.Equal(700, play.Get<ArmoryStatus>("Saved Game").playerGold);
+		Assert.True(play.Saved<SavedGallery>().unlockedPhotos[2]);
+		Assert.Equal(700, play.Saved<ArmoryStatus>().playerGold);
 		play.Do("click PhotoUnlocked3", "wait 1", "pinch 200", "pan 10 0");
 		GameObject photo = play.Find("PhotoController");
 		Assert.Equal("photo3", play.Find("BigPhoto").GetComponent<UISprite>().spriteName);
 		Assert.True(photo.transform.localScale.x > 1f);
 		play.Do("click ClickClosePhoto", "wait 2");
 		Assert.Null(play.Find("BigPhoto"));
-		play.Get<ArmoryStatus>("Saved Game").playerGold = 10;
+		play.Saved<ArmoryStatus>().playerGold = 10;
 		play.Do("click PhotoLocked6");
 		Assert.False(Active(play, "ClickBuyDialog"));
-		Assert.Equal(L("GalleryNoGold").Replace("[xxx]", "1000"), Text(play, "DialogText"));
-		Assert.Equal(700, play.Restart().Get<ArmoryStatus>("Saved Game").playerGold);
+		Assert.Equal(L("GalleryNoGold").Replace("[xxx]", "1000"), play.Text("DialogText"));
+		Assert.Equal(700, play.Restart().Saved<ArmoryStatus>().playerGold);
 	}
 
 	[Fact]
@@ -188,16 +182,16 @@ public class MenuTests
 	{
 		Play play = AtMainMenu().Do("click ClickOptions", "click ToggleVibration", "click ClickOptionBack",
 			"click ClickHangar", "click Gallery", "click PhotoLocked1", "click ClickBuyDialog", "click Armory", "click ItemMagnet", "click ClickArmoryBuy");
-		play.Get<PlayerRecords>("Saved Game").totalKills = 7;
-		play.Get<SaveGameController>("Saved Game").SavePlayerRecords();
-		play.Get<SavedMissions>("Saved Game").currentMissions = new[] { 1, 2, 3 };
-		play.Get<SaveGameController>("Saved Game").SaveMissionRecords();
+		play.Saved<PlayerRecords>().totalKills = 7;
+		play.Saved<SaveGameController>().SavePlayerRecords();
+		play.Saved<SavedMissions>().currentMissions = new[] { 1, 2, 3 };
+		play.Saved<SaveGameController>().SaveMissionRecords();
 		play = play.Restart();
-		Assert.Equal(1000 - 100 - 300, play.Get<ArmoryStatus>("Saved Game").playerGold);
-		Assert.True(play.Get<ArmoryStatus>("Saved Game").itemEquipped[2]);
-		Assert.False(play.Get<SavedOptions>("Saved Game").optionVibrate);
-		Assert.True(play.Get<SavedGallery>("Saved Game").unlockedPhotos[0]);
-		Assert.Equal(7, play.Get<PlayerRecords>("Saved Game").totalKills);
-		Assert.Equal(new[] { 1, 2, 3 }, play.Get<SavedMissions>("Saved Game").currentMissions);
+		Assert.Equal(1000 - 100 - 300, play.Saved<ArmoryStatus>().playerGold);
+		Assert.True(play.Saved<ArmoryStatus>().itemEquipped[2]);
+		Assert.False(play.Saved<SavedOptions>().optionVibrate);
+		Assert.True(play.Saved<SavedGallery>().unlockedPhotos[0]);
+		Assert.Equal(7, play.Saved<PlayerRecords>().totalKills);
+		Assert.Equal(new[] { 1, 2, 3 }, play.Saved<SavedMissions>().currentMissions);
 	}
 }

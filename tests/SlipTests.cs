@@ -9,7 +9,7 @@ public class SlipTests
 	public void SkyHoarderCountsTheGoldGainedNotTheRunningTotal()
 	{
 		Play play = GameTests.StartRun();
-		LevelInfo level = play.Get<LevelInfo>("GameController");
+		LevelInfo level = play.Level;
 		level.armoryData.itemEquipped[2] = true;
 		SkyHoarder mission = new SkyHoarder();
 		mission.levelData = level;
@@ -23,12 +23,12 @@ public class SlipTests
 	public void NewRankCountsEachMedalOnceAndIsSaved()
 	{
 		Play play = GameTests.StartRun();
-		LevelInfo level = play.Get<LevelInfo>("GameController");
+		LevelInfo level = play.Level;
 		level.recordsData.totalMedals = 2;
 		level.scoreData.medals = 3;
 		level.playerData.UpdateHealth(-1000);
 		play.Do("wait 30");
-		Assert.Equal(Localization.instance.Get("EndNewRank"), play.Find("lblRankTitle").GetComponent<UILabel>().text);
-		Assert.Equal(2, play.Restart().Get<PlayerRecords>("Saved Game").playerRank);
+		Assert.Equal(Localization.instance.Get("EndNewRank"), play.Text("lblRankTitle"));
+		Assert.Equal(2, play.Restart().Saved<PlayerRecords>().playerRank);
 	}
 }

@@ -25,7 +25,7 @@ public static class ES2GlobalSettings
 
 public static class ES2
 {
-	public enum SaveLocation { File, PlayerPrefs }
+	public enum SaveLocation { File }
 
 	static string PathOf(string name)
 	{

@@ -30,7 +30,6 @@ public class UISprite : UIWidget
 
 public class UIFilledSprite : UISprite
 {
-	public float fillAmount = 1f;
 }
 
 /// <summary>

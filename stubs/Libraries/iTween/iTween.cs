@@ -70,7 +70,6 @@ public class iTween : MonoBehaviour
 	Vector3 Axes(Vector3 start)
 	{
 		if (args["position"] is Vector3 p) return p;
-		if (args["position"] is Transform t) return t.position;
 		return new Vector3(Float("x", start.x), Float("y", start.y), Float("z", start.z));
 	}
 
@@ -118,7 +117,7 @@ public class iTween : MonoBehaviour
 			case "move/from": toVector = t.position; fromVector = Axes(t.position); t.position = fromVector; break;
 			case "rotate/to":
 				fromVector = t.eulerAngles;
-				Vector3 target = args["rotation"] is Vector3 r ? r : new Vector3(Float("x", fromVector.x), Float("y", fromVector.y), Float("z", fromVector.z));
+				Vector3 target = new Vector3(Float("x", fromVector.x), Float("y", fromVector.y), Float("z", fromVector.z));
 				toVector = fromVector + new Vector3(Shortest(fromVector.x, target.x), Shortest(fromVector.y, target.y), Shortest(fromVector.z, target.z));
 				break;
 			case "rotate/by":
@@ -165,7 +164,7 @@ public class iTween : MonoBehaviour
 			case "scale/from": case "scale/by": t.localScale = v; break;
 			case "value/to":
 				float value = fromValue + (toValue - fromValue) * k;
-				if (args["onupdate"] is string update) (args["onupdatetarget"] as GameObject ?? gameObject).SendMessage(update, value);
+				if (args["onupdate"] is string update) SendMessage(update, value);
 				break;
 			case "color/fade":
 				float alpha = fromValue + (toValue - fromValue) * k;
