@@ -252,8 +252,7 @@ public static partial class Scenes
 		GUIInterface guiData = Add<GUIInterface>(gui);
 		guiData.warningController = Add<WarningSplash>(gui);
 		guiData.warningController.signs = new GameObject[7];
-		for (int i = 0; i < 7; i++) guiData.warningController.signs[i] = Placeholder("sign" + (i + 1), gui);
-		foreach (GameObject sign in guiData.warningController.signs) sign.active = false;
+		for (int i = 0; i < 7; i++) (guiData.warningController.signs[i] = Placeholder("sign" + (i + 1), gui)).active = false;
 		guiData.joystickLeft = Obj("JoystickLeft", gui);
 		Add<Joystick>(guiData.joystickLeft);
 		guiData.joystickRight = Obj("JoystickRight", gui);

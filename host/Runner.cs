@@ -15,8 +15,7 @@ public static class Runner
 	/// <summary>A fresh start of the player, with its saves in `saveDir`.</summary>
 	public static void Start(string saveDir, Action<string> output = null)
 	{
-		print = output ?? Console.WriteLine;
-		Engine.Output = line => print(line);
+		Engine.Output = print = output ?? Console.WriteLine;
 		Engine.Reset();
 		Application.persistentDataPath = saveDir;
 		Engine.SceneBuilder = Scenes.Build;
