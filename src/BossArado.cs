@@ -344,7 +344,7 @@ public class BossArado : Enemy, ITFSMClient{
 
 		private static float finishDelay = 4f;
 
-		public override void ExecutionDone(ITFSMClient obj) {
+		public override void PrepareToExecute(ITFSMClient obj) {
 			
 			BossArado bo = obj as BossArado;
 			bo.startSwitchWeapon = Time.time;
@@ -355,9 +355,9 @@ public class BossArado : Enemy, ITFSMClient{
 			
 			BossArado bo = obj as BossArado;
 
-			// startSwitchWeapon is written in ExecutionDone, so here it holds the time the state
-			// before this one finished. Because the FSM polls every 0.15 seconds, the switch lasts
-			// at least 4 seconds and up to about 4.15.
+			// startSwitchWeapon is written in PrepareToExecute, so here it holds the time this
+			// switch began. Because the FSM polls every 0.15 seconds, the switch lasts at least 4
+			// seconds and up to about 4.15.
 			if(Time.time > bo.startSwitchWeapon+finishDelay) {
 
 				// Only the state we came from picks the next attack. After RocketOutro the boss
@@ -742,9 +742,8 @@ public class BossArado : Enemy, ITFSMClient{
 
 		GameObject clone;
 
-		// The random point is centred on world x and y = 0 and not on originPos.x or originPos.y;
-		// only z comes from originPos.
-		cannon.LookAt(new Vector3(UnityEngine.Random.Range(-rangeX, rangeX), UnityEngine.Random.Range(-rangeY, rangeY), originPos.z));
+		// The random point lies within the player's movement area around originPos.
+		cannon.LookAt(originPos + new Vector3(UnityEngine.Random.Range(-rangeX, rangeX), UnityEngine.Random.Range(-rangeY, rangeY), 0));
 
 		// Roll is set to zero, so the rocket keeps only the cannon's pitch and yaw.
 		clone = Instantiate(rocket, cannon.position + cannon.forward*0.5f, Quaternion.Euler(cannon.eulerAngles.x, cannon.eulerAngles.y, 0)) as GameObject;

@@ -10,6 +10,15 @@ public class BtnFlare : MonoBehaviour {
 		Messenger.AddListener<GameObject>("PlayerDie",OnPlayerDie);
 	}
 	
+	void OnDisable(){
+		try{
+			Messenger.RemoveListener("GameIntroDone", OnGameIntroDone);
+			Messenger.RemoveListener<GameObject>("PlayerDie",OnPlayerDie);
+		}catch(Messenger.ListenerException e){
+			Debug.Log("Cannot remove some listeners.\n"+e.Message);
+		}
+	}
+	
 	// Use this for initialization
 	void Start () {
 		levelData = transform.root.GetComponent<GUIInterface>().levelData;

@@ -94,7 +94,7 @@ public class EnemyFighter1 : RegularEnemy, ITFSMClient {
 		float lastAttackTime = Time.time-attackInterval , lastShootTime = Time.time-shootCooldown;
 		var shotsCount = 0f;
 		while (fireTimerIsRunning) {
-			if (playerData.IsAlive()) {
+			if (playerData && playerData.IsAlive()) {
 				var distance = Vector3.Distance(myTransform.position, playerTransform.position);
 				// Fires only while the player is between 10 and 40 units away; each attackInterval
 				// resets the burst to shotsPerAttack double shots spaced at least shootCooldown

@@ -165,7 +165,7 @@ public class EnemyFighter2 : RegularEnemy, ITFSMClient
 		float shotsCount = 0;
 	
 		while(this.fireTimerIsRunning) {
-			if (playerData.IsAlive()) {
+			if (playerData && playerData.IsAlive()) {
 				float distance = Vector3.Distance(myTransform.position, playerTransform.position);
 				// Fires only with the player between 10 and 40 units away: not too close and not
 				// out of range.
@@ -298,7 +298,7 @@ public class EnemyFighter2 : RegularEnemy, ITFSMClient
 		public override void PrepareToExecute(ITFSMClient obj)
 		{
 			EnemyFighter2 enemyData = obj as EnemyFighter2;
-			float playerPosition;
+			float playerPosition, heightLimit;
 			
 			enemyData.tempHealth = enemyData.health;
 			// Hard to kill while leaving, so fleeing planes are not shot down for rewards.
@@ -308,8 +308,10 @@ public class EnemyFighter2 : RegularEnemy, ITFSMClient
 			
 			if (enemyData.levelData.playerObject) {
 				playerPosition=enemyData.levelData.playerData.originPos.z;
+				heightLimit=enemyData.levelData.playerData.heightLimit;
 			} else {
 				playerPosition=0;
+				heightLimit=4;
 			}
 			
 			// Rolls 180 degrees to a random side before diving away.
@@ -320,7 +322,7 @@ public class EnemyFighter2 : RegularEnemy, ITFSMClient
 			}
 			
 			iTween.MoveTo(enemyData.gameObject, iTween.Hash(
-				"y", -enemyData.levelData.playerData.heightLimit - 1, 
+				"y", -heightLimit - 1, 
 				"z", playerPosition - 5, 
 				"time", 2, 
 				"easeType", iTween.EaseType.linear, 

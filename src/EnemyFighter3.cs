@@ -164,7 +164,7 @@ public class EnemyFighter3 : RegularEnemy, ITFSMClient
 		float shotsCount = 0;
 	
 		while(this.fireTimerIsRunning) {
-			if (playerData.IsAlive()) {
+			if (playerData && playerData.IsAlive()) {
 				float distance = Vector3.Distance(myTransform.position, playerTransform.position);
 				// Unlike Fighter2, it fires at any distance under 45, with no minimum.
 				if(distance < 45) {

@@ -127,7 +127,7 @@ public class GameOverController : MonoBehaviour, ITFSMClient
 		// the count starts non-negative, even on the first game.
 		++this.recordsData.numGamePlayed;
 		this.recordsData.waveRatio = this.recordsData.totalWave / this.recordsData.numGamePlayed;
-		this.recordsData.secondsPlayed += Time.realtimeSinceStartup; // Plus play time current get
+		this.recordsData.secondsPlayed += Time.timeSinceLevelLoad; // Plus play time current get
 		
 		// All four records are written together, after every total has been updated.
 		this.saveController.SaveArmoryStatus();

@@ -33,7 +33,7 @@ public class LaserDestroyer : Destroyer
 	
 	public override string GetDescription ()
 	{
-		return Localization.instance.Get ("MissionPrecisionDestroyerDesc");
+		return Localization.instance.Get ("MissionLaserDestroyerDesc");
 	}
 	public override string GetProgress ()
 	{

@@ -96,11 +96,19 @@ public class MissionsController : MonoBehaviour
 					availableMissions.Add (savedMissions.missions [i]);
 				}
 			}
-			// Stops early when the pool empties, leaving the remaining empty slots at -1.
+			// Saved missions leave the pool first, so an empty slot cannot take a mission that a
+			// later slot holds.
 			for (int j=0; j<savedMissions.currentMissions.Length; j++) {
-				if (availableMissions.Count == 0) {
+				if (savedMissions.currentMissions [j] != -1) {
+					availableMissions.Remove (savedMissions.missions [savedMissions.currentMissions [j]]);
+				}
+			}
+			// Once the pool is empty, the remaining empty slots stay at -1; saved slots are still
+			// restored.
+			for (int j=0; j<savedMissions.currentMissions.Length; j++) {
+				if (availableMissions.Count == 0 && savedMissions.currentMissions [j] == -1) {
 					Debug.Log ("There is no more available mission");
-					return;
+					continue;
 				}
 				
 				if (savedMissions.currentMissions [j] == -1) {

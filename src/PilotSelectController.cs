@@ -88,11 +88,12 @@ public class PilotSelectController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Hides pilots and planes 0 to 4 and only the first five stars of each row, so any star beyond
-	/// the fifth stays visible after a switch.
+	/// Stops the star animations still running, then hides pilots and planes 0 to 4 and only the
+	/// first five stars of each row, so any star beyond the fifth stays visible after a switch.
 	/// </summary>
 	private void ResetSelection()
 	{
+		StopAllCoroutines();
 		for(int i=0; i<5; i++)
 		{
 			fullPilot[i].active = false;

@@ -538,7 +538,8 @@ public class Player : Airplane, ITFSMClient
 	{
 		bool isRegenerating=true;
 		
-		while(isRegenerating)
+		// Ends at death too, as UpdateHealth gives no health to a dead player.
+		while(isRegenerating&&IsAlive())
 		{
 			if(health>=originHealth)//Regenerated back to full
 			{

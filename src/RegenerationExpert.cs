@@ -55,7 +55,7 @@ public class RegenerationExpert : Mission
 	public override string GetProgress ()
 	{
 		if (canRegenerate) {
-			return (regeneration / 100).ToString ("P1") + " out of " + (maxHealthPercentage [levelAchieved]).ToString ("P0") + " health";	
+			return (regeneration / originHealth).ToString ("P1") + " out of " + (maxHealthPercentage [levelAchieved]).ToString ("P0") + " health";	
 		} else {
 			return "Please equip Regenerating Steel";	
 		}

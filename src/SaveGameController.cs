@@ -189,9 +189,9 @@ public class SaveGameController : MonoBehaviour
 				}
 				catch (ES2Exception e)
 				{
-					// Unlike the other loaders, a read error here is rethrown, and the sound
-					// settings below are not applied.
-					throw new ES2InvalidFilepathException(e.Message);
+					// A read error is only logged, so the other saves still load. Options read
+					// before the failure keep their new values.
+					Debug.LogWarning("Error loading game options.\n" + e.Message);
 				}
 			}
 			else
@@ -268,9 +268,9 @@ public class SaveGameController : MonoBehaviour
 				}
 				catch (ES2Exception e)
 				{
-					// A read error is rethrown here, and fields loaded before the failure keep
-					// their new values.
-					throw new ES2InvalidFilepathException(e.Message);
+					// A read error is only logged, so the other saves still load. Fields loaded
+					// before the failure keep their new values.
+					Debug.LogWarning("Error loading player records.\n" + e.Message);
 				}
 			}
 			else
@@ -308,6 +308,10 @@ public class SaveGameController : MonoBehaviour
 				ES2.Exists("consumablesAmount.sav") && ES2.Exists("consumablesEquipped.sav") &&
 				ES2.Exists("playerGold.sav") && ES2.Exists("pilotUnlocked.sav"))
 			{
+				// Kept so that a failed load puts every default back.
+				bool[] itemBought = armoryStatus.itemBought, itemEquipped = armoryStatus.itemEquipped, pilotUnlocked = armoryStatus.pilotUnlocked;
+				int[] consumablesAmount = armoryStatus.consumablesAmount;
+				int consumablesEquipped = armoryStatus.consumablesEquipped, playerGold = armoryStatus.playerGold;
 				try
 				{
 					// If the loaded length of the array is less than its original value
@@ -332,9 +336,13 @@ public class SaveGameController : MonoBehaviour
 				}
 				catch (ES2Exception e)
 				{
-					// This error is only logged. Arrays loaded before the failure keep their new
-					// values.
 					Debug.LogWarning("Error loading armory status, resetting to default values.\n" + e.Message);
+					armoryStatus.itemBought = itemBought;
+					armoryStatus.itemEquipped = itemEquipped;
+					armoryStatus.consumablesAmount = consumablesAmount;
+					armoryStatus.consumablesEquipped = consumablesEquipped;
+					armoryStatus.playerGold = playerGold;
+					armoryStatus.pilotUnlocked = pilotUnlocked;
 				}
 			}
 			else

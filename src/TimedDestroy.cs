@@ -68,6 +68,7 @@ public class TimedDestroy : Destroyer
 		else if (Time.time < lastKill + killInterval[levelAchieved])
 		{
 			base.OnEnemyDie(enemyObj);
+			lastKill = Time.time;
 		}
 		else
 		{

@@ -97,8 +97,7 @@ public class EnemyMissile:Bullet
 		}
 		else if(other.tag=="PlayerBullet")
 		{
-			// Subtracts the missile's own damage, not the damage of the hitting bullet.
-			health-=damage;
+			health-=other.GetComponent<Bullet>().damage;
 			if(health<=0)
 			{
 				Messenger.Broadcast("MissileShotDown");

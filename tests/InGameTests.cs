@@ -42,7 +42,7 @@ public class InGameTests
 		Play play = GameTests.StartRun();
 		LevelInfo level = play.Level;
 		level.waveDuration = 1;
-		int hits = 0, hortonHits = 0;
+		int hits = 0, hortonHits = 0, switching = 0;
 		Messenger.AddListener<float>("PlayerTakingDamage", damage => hits++);
 		List<string> removed = new List<string>();
 		Messenger.AddListener<GameObject>("BossRemove", boss => removed.Add(boss.name));
@@ -59,6 +59,9 @@ public class InGameTests
 			if (i == 4) hits = 0;
 			if (i == 29) Assert.True(hits > 0 && GameObject.Find("BossArado(Clone)").GetComponent<Enemy>().health == play.Get<EnemyStats>("GameController").aradoHealth[0]);
 			if (GameObject.Find("BossHorton(Clone)")) hortonHits += hits - before;
+			// Between attacks the Arado holds its weapon switch for 4 s.
+			GameObject arado = GameObject.Find("BossArado(Clone)");
+			if (arado && arado.GetComponent<BossArado>().CurrentState is BossArado.SwitchWeapon) switching++;
 			// Islands first seen after a second in which one boss was up all along.
 			bossUp &= level.CurrentState is LevelInfo.SpawnBoss && removed.Count == removedBefore;
 			foreach (GameObject island in GameObject.FindGameObjectsWithTag("Terrain"))
@@ -67,7 +70,7 @@ public class InGameTests
 		Assert.NotEmpty(drawnDuringBoss);
 		Assert.All(drawnDuringBoss, name => Assert.Matches("^island[123]\\(Clone\\)$", name));
 		Assert.Equal(new[] { "BossArado(Clone)", "BossHorton(Clone)", "KamikazeController(Clone)" }, removed.Take(3));
-		Assert.True(hortonHits > 0);
+		Assert.True(hortonHits > 0 && switching >= 3);
 		Assert.True(level.scoreData.wave >= 4);
 		Assert.Empty(play.Errors);
 	}
@@ -119,6 +122,8 @@ public class InGameTests
 		play.Do("click BtnRepair", "wait 3.5");
 		Assert.Equal(player.originHealth, player.health);
 		Assert.Equal(0, play.Level.armoryData.consumablesAmount[1]);
+		// Switched off when used up, the button no longer listens.
+		Assert.DoesNotContain(Messenger.eventTable["PlayerDie"].GetInvocationList(), listener => listener.Target is BtnRepair);
 		play = GameTests.StartRun(0, (armory, options) => { armory.consumablesAmount[2] = 1; armory.consumablesEquipped = 3; }).Do("wait 4", "click BtnFlare");
 		Assert.Equal(0, play.Level.armoryData.consumablesAmount[2]);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("Consumables"));
@@ -196,6 +201,20 @@ public class InGameTests
 		level.playerData.UpdateHealth(-1000);
 		play.Do("wait 5");
 		Assert.Equal(1, play.Restart().Saved<SavedMissions>().missionsProgress[0]);
+
+		// The last two missions left keep their saved slots behind an empty first slot.
+		play = GameTests.StartRun();
+		SavedMissions saved = play.Saved<SavedMissions>();
+		for (int i = 0; i < saved.completedMissions.Length; i++) saved.completedMissions[i] = i != 5 && i != 11;
+		saved.currentMissions = new[] { -1, 5, 11 };
+		play.Do("wait 4", "click BtnPause");
+		Assert.Equal(new[] { -1, 5, 11 }, saved.currentMissions);
+		// Fast Destroyer: three kills, each within 5 s of the one before.
+		play.Do("click BtnResume");
+		enemy = Drop("EnemyFighter1", new Vector3(0, 0, -10));
+		for (int i = 0; i < 3; i++, play.Do("wait 4")) Messenger.Broadcast<GameObject>("EnemyDie", enemy);
+		Assert.Equal(1, saved.missionsProgress[5]);
+		Assert.Empty(play.Errors);
 	}
 
 	[Fact]
@@ -243,6 +262,14 @@ public class InGameTests
 		Assert.True(play.Printed("Facebook: login asked") && play.Printed("Twitter: login asked"));
 		play.Do("click BtnMainMenu");
 		Assert.Equal("InfiniteSkyMainMenu", play.Scene);
+		// A second game in the same session adds its own play time only.
+		float seconds = play.Saved<PlayerRecords>().secondsPlayed, start = Time.realtimeSinceStartup;
+		Application.LoadLevel("Loading");
+		Runner.Frames(0.5f);
+		play.Do("fire on", "fire off");
+		play.Level.playerData.UpdateHealth(-1000);
+		play.Do("wait 5");
+		Assert.InRange(play.Saved<PlayerRecords>().secondsPlayed - seconds, 1, Time.realtimeSinceStartup - start);
 		play = play.Restart();
 		Assert.Equal(1250, play.Saved<ArmoryStatus>().playerGold);
 		Assert.Equal(4, play.Saved<PlayerRecords>().totalKills);

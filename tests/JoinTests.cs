@@ -9,7 +9,16 @@ public class JoinTests
 	public void UnreadableSaveFileKeepsTheDefaults()
 	{
 		Play play = new Play();
-		play.Saved<SaveGameController>().SaveArmoryStatus();
+		play.Saved<ArmoryStatus>().playerGold = 700;
+		SaveGameController saves = play.Saved<SaveGameController>();
+		saves.SaveGameOptions();
+		saves.SavePlayerRecords();
+		saves.SaveArmoryStatus();
+		// Unreadable options and records leave the saves after them to load.
+		foreach (string file in new[] { "optionMusic.sav", "playerRank.sav" })
+			System.IO.File.WriteAllText(System.IO.Path.Combine(play.Saves, file), "value\nnot a number");
+		play = play.Restart();
+		Assert.Equal(700, play.Saved<ArmoryStatus>().playerGold);
 		System.IO.File.WriteAllText(System.IO.Path.Combine(play.Saves, "playerGold.sav"), "value\nnot a number");
 		play = play.Restart();
 		Assert.Equal(1000, play.Saved<ArmoryStatus>().playerGold);

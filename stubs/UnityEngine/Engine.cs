@@ -23,6 +23,8 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get; internal set; } = 0.02f;
 		public static float timeScale { get; set; } = 1f;
 		public static float realtimeSinceStartup { get; internal set; }
+		internal static float levelLoadTime;
+		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 	}
 
 	public enum ThreadPriority { Low, BelowNormal, Normal, High }
@@ -120,7 +122,7 @@ namespace UnityEngine
 	internal static class Engine
 	{
 		static readonly List<GameObject> scene = new List<GameObject>();
-		static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static readonly HashSet<long> overlaps = new HashSet<long>();
@@ -147,7 +149,7 @@ namespace UnityEngine
 			pendingLoads.Clear(); errors.Clear(); Input.buttons.Clear(); Application.openedURLs.Clear();
 			Handheld.vibrations = 0; fixedAccumulator = 0;
 			if (SceneUnloaded != null) SceneUnloaded();
-			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.realtimeSinceStartup = 0;
+			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.realtimeSinceStartup = 0; Time.levelLoadTime = 0;
 			Input.acceleration = new Vector3(0, 0, -1);
 			Application.loadedLevelName = "";
 		}
@@ -380,6 +382,7 @@ namespace UnityEngine
 					destroyQueue.RemoveAll(d => !d.Key);
 					if (SceneUnloaded != null) SceneUnloaded();
 					Application.loadedLevelName = load.Key;
+					Time.levelLoadTime = Time.time;
 				}
 				Write("", "[scene] " + (load.Value == null ? "LoadLevel " : "LoadLevelAdditive ") + load.Key);
 				Build(() => SceneBuilder(load.Key));

@@ -191,6 +191,7 @@ namespace UnityEngine
 		internal bool awoken, started, live;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(co => co.owner == this); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
