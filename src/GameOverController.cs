@@ -126,7 +126,7 @@ public class GameOverController : MonoBehaviour, ITFSMClient
 		// The count is incremented before the division below, so the divisor is never zero when
 		// the count starts non-negative, even on the first game.
 		++this.recordsData.numGamePlayed;
-		this.recordsData.waveRatio = this.recordsData.totalWave / this.recordsData.numGamePlayed;
+		this.recordsData.waveRatio = (float)this.recordsData.totalWave / this.recordsData.numGamePlayed;
 		this.recordsData.secondsPlayed += Time.timeSinceLevelLoad; // Plus play time current get
 		
 		// All four records are written together, after every total has been updated.

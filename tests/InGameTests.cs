@@ -267,9 +267,11 @@ public class InGameTests
 		Application.LoadLevel("Loading");
 		Runner.Frames(0.5f);
 		play.Do("fire on", "fire off");
+		play.Level.scoreData.wave = 3;
 		play.Level.playerData.UpdateHealth(-1000);
 		play.Do("wait 5");
 		Assert.InRange(play.Saved<PlayerRecords>().secondsPlayed - seconds, 1, Time.realtimeSinceStartup - start);
+		Assert.Equal(1.5f, play.Saved<PlayerRecords>().waveRatio);
 		play = play.Restart();
 		Assert.Equal(1250, play.Saved<ArmoryStatus>().playerGold);
 		Assert.Equal(4, play.Saved<PlayerRecords>().totalKills);
