@@ -114,10 +114,9 @@ public class MissionsController : MonoBehaviour
 				if (savedMissions.currentMissions [j] == -1) {
 					FillMission (j);
 				} else {
-					// A saved slot is restored with its stored progress and removed from the pool
-					// so it is not picked twice.
+					// A saved slot is restored with its stored progress; it left the pool above, so
+					// it is not picked twice.
 					PrepareMission (savedMissions.currentMissions [j]);
-					availableMissions.Remove (savedMissions.missions [savedMissions.currentMissions [j]]);
 				}
 			}
 		} else {
