@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Steps forward through plane previews (hangarState 6) or enemy previews (hangarState 7).
+/// Steps forward through plane previews (the Plane window) or enemy previews (the Enemy window).
 /// </summary>
 public class ClickNext : MonoBehaviour {
 	
@@ -17,7 +17,7 @@ public class ClickNext : MonoBehaviour {
 	
 	void OnClick () {
 
-		if (root.GetComponent<HangarController>().hangarState == 6) // plane preview
+		if (root.GetComponent<HangarController>().hangarState == (int)Hangar.HangarWindow.Plane)
 		{
 			ClearPics();
 			root.GetComponent<HangarController>().planeState++;
@@ -39,7 +39,7 @@ public class ClickNext : MonoBehaviour {
 			root.GetComponent<HangarController>().ShowPlaneDesc(root.GetComponent<HangarController>().planeState);
 		}
 		
-		if (root.GetComponent<HangarController>().hangarState == 7) // enemy preview
+		if (root.GetComponent<HangarController>().hangarState == (int)Hangar.HangarWindow.Enemy)
 		{
 			ClearPics();
 			root.GetComponent<HangarController>().enemyState++;

@@ -17,7 +17,7 @@ public class ClickPrev : MonoBehaviour {
 	
 	void OnClick () {
 
-		if (root.GetComponent<HangarController>().hangarState == 6) // plane preview
+		if (root.GetComponent<HangarController>().hangarState == (int)Hangar.HangarWindow.Plane)
 		{
 			ClearPics();
 			root.GetComponent<HangarController>().planeState--;
@@ -37,7 +37,7 @@ public class ClickPrev : MonoBehaviour {
 			root.GetComponent<HangarController>().ShowPlaneDesc(root.GetComponent<HangarController>().planeState);
 		}
 		
-		if (root.GetComponent<HangarController>().hangarState == 7) // enemy preview
+		if (root.GetComponent<HangarController>().hangarState == (int)Hangar.HangarWindow.Enemy)
 		{
 			ClearPics();
 			root.GetComponent<HangarController>().enemyState--;

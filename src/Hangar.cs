@@ -1,6 +1,5 @@
 /// <summary>
 /// Hangar windows, compared as ints with HangarController.hangarState, where -1 means none yet.
-/// ClickNext, ClickPrev and PlanePicsController test the plane and enemy previews as 6 and 7.
 /// </summary>
 public static class Hangar
 {

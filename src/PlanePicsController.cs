@@ -22,14 +22,14 @@ public class PlanePicsController : MonoBehaviour
 			planePics[i].active = false;
 		}
 
-		// Hangar state 6 shows picture 0 and state 7 shows picture 5. Any other state leaves all
-		// pictures hidden.
-		if(root.GetComponent<HangarController>().hangarState == 6)
+		// The plane window shows picture 0 and the enemy window picture 5. Any other window leaves
+		// all pictures hidden.
+		if(root.GetComponent<HangarController>().hangarState == (int)Hangar.HangarWindow.Plane)
 		{
 			planePics[0].active = true;
 		}
 
-		if(root.GetComponent<HangarController>().hangarState == 7)
+		if(root.GetComponent<HangarController>().hangarState == (int)Hangar.HangarWindow.Enemy)
 		{
 			planePics[5].active = true;
 		}
